@@ -1,0 +1,13 @@
+namespace ICSharpCode.SharpZipLib.Zip
+{
+    public class ZipException : SharpZipBaseException
+    {
+        public ZipException()
+        {
+        }
+
+        public ZipException(string msg) : base(msg)
+        {
+        }
+    }
+}
