@@ -138,10 +138,10 @@ namespace FENLETEC.Classes.DataBase
                 query = "UPDATE zalacznik SET nazwa = ?Nazwa, komentarz = ?Komentarz, rozmiar = ?Rozmiar WHERE id_zalacznika = ?IdZalacznika";
                 MySqlCommand polecenie = new MySqlCommand();
                 polecenie.CommandText = query;
-                polecenie.Parameters.Add("?Nazwa", nazwa.Replace('\\', '/'));
-                polecenie.Parameters.Add("?Komentarz", komentarz);
-                polecenie.Parameters.Add("?Rozmiar", rozmiar.ToString());
-                polecenie.Parameters.Add("?IdZalacznika", id.ToString());
+                polecenie.Parameters.AddWithValue("?Nazwa", nazwa.Replace('\\', '/'));
+                polecenie.Parameters.AddWithValue("?Komentarz", komentarz);
+                polecenie.Parameters.AddWithValue("?Rozmiar", rozmiar.ToString());
+                polecenie.Parameters.AddWithValue("?IdZalacznika", id.ToString());
                 WykonajPolecenie(polecenie);
             }
             else    // Załacznik nowy
@@ -157,11 +157,11 @@ namespace FENLETEC.Classes.DataBase
                 query = "INSERT INTO zalacznik VALUES(?IdZalacznika, ?IdCzynnosci, ?Nazwa, ?Komentarz, ?Rozmiar, '')";
                 MySqlCommand polecenie = new MySqlCommand();
                 polecenie.CommandText = query;
-                polecenie.Parameters.Add("?IdZalacznika", id.ToString());
-                polecenie.Parameters.Add("?IdCzynnosci", this.idCzynnosci.ToString());
-                polecenie.Parameters.Add("?Nazwa", nazwa.Replace('\\', '/'));
-                polecenie.Parameters.Add("?Komentarz", komentarz);
-                polecenie.Parameters.Add("?Rozmiar", rozmiar.ToString());
+                polecenie.Parameters.AddWithValue("?IdZalacznika", id.ToString());
+                polecenie.Parameters.AddWithValue("?IdCzynnosci", this.idCzynnosci.ToString());
+                polecenie.Parameters.AddWithValue("?Nazwa", nazwa.Replace('\\', '/'));
+                polecenie.Parameters.AddWithValue("?Komentarz", komentarz);
+                polecenie.Parameters.AddWithValue("?Rozmiar", rozmiar.ToString());
                 WykonajPolecenie(polecenie);
             }
 
@@ -175,8 +175,8 @@ namespace FENLETEC.Classes.DataBase
                 query = "UPDATE zalacznik SET dane_binarne=?DaneBinarne WHERE id_zalacznika=?IdZalacznika";
                 cmd.Connection = msc;
                 cmd.CommandText = query;
-                cmd.Parameters.Add("?DaneBinarne", daneBinarne);
-                cmd.Parameters.Add("?IdZalacznika", id.ToString());
+                cmd.Parameters.AddWithValue("?DaneBinarne", daneBinarne);
+                cmd.Parameters.AddWithValue("?IdZalacznika", id.ToString());
                 cmd.ExecuteNonQuery();
                 msc.Close();
             }
@@ -208,7 +208,7 @@ namespace FENLETEC.Classes.DataBase
             {
                 MySqlCommand polecenie = new MySqlCommand();
                 polecenie.CommandText = "DELETE FROM zalacznik WHERE id_zalacznika=?IdZalacznika";
-                polecenie.Parameters.Add("?IdZalacznika", idZalacznika);
+                polecenie.Parameters.AddWithValue("?IdZalacznika", idZalacznika);
                 WykonajPolecenie(polecenie);
             }
             catch (Exception exc)

@@ -22,7 +22,7 @@ namespace FENLETEC.Classes.Configuration
 				if(mSavePath == "")
 				{
 					mSavePath = Assembly.GetExecutingAssembly().Location;
-					mSavePath = mSavePath.Remove(mSavePath.LastIndexOf('\\'));
+					mSavePath = Path.GetDirectoryName(mSavePath);
 				}
 				return mSavePath;
 			}
@@ -85,7 +85,7 @@ namespace FENLETEC.Classes.Configuration
 
 		public static void ReadConfiguration()
 		{
-			ReadConfiguration(SavePath + "\\edytor.ini");
+			ReadConfiguration(Path.Combine(SavePath, "edytor.ini"));
 		}
 
 		#endregion
@@ -101,7 +101,7 @@ namespace FENLETEC.Classes.Configuration
 			try
 			{
 				loaded = true;
-				string sciezka = SavePath + "\\edytor.ini";
+				string sciezka = Path.Combine(SavePath, "edytor.ini");
 
 				XmlTextWriter writer = new XmlTextWriter(sciezka, null);
 				writer.Formatting = Formatting.Indented;
