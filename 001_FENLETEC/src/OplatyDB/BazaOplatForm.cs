@@ -239,7 +239,7 @@ namespace FENLETEC.Edytor.Oplaty {
 			// 
 			// zamknijButton
 			// 
-			this.zamknijButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.zamknijButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.zamknijButton.Location = new System.Drawing.Point(600, 448);
 			this.zamknijButton.Name = "zamknijButton";
 			this.zamknijButton.Size = new System.Drawing.Size(88, 24);
@@ -447,7 +447,7 @@ namespace FENLETEC.Edytor.Oplaty {
 			}
 			foreach (ElOplata el in Eol) {
 				// zamiana escape'ów i cudzysłowów
-				string stringToInsert = el.TextRtf.Replace("\\", "\\\\").Replace("'", "\\'");
+				string stringToInsert = (el.TextRtf ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
 				string headInt = "";
 				if (el.HasHead == true)
 					headInt = "1";

@@ -260,7 +260,7 @@ namespace FENLETEC.Controls.Repertorium
 					break;
 				}
 
-				if(e.Type != Enumerators.ColumnName.idkwartal)
+				if(e.Type != Enumerators.ColumnName.idkwartal && e.Type != Enumerators.ColumnName.WartoscPrzedmiotu && e.Type != Enumerators.ColumnName.GrupaPodatkowa)
 				{
 					actual.Razem.Text = (actual.Razem.Value + e.Difference).ToString("F");
 					all.Razem.Text = (all.Razem.Value + e.Difference).ToString("F");
@@ -280,7 +280,7 @@ namespace FENLETEC.Controls.Repertorium
 			int CurrentPosition = y;
 			if(IsOdd)
 			{
-				RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+				RepertoriumColumn columns = RepertoriumColumns.Columns;
 				
 				// Determining the full width of all column that holds the description label.
 				int FirstColumnsWidth = columns[1].PrintWidth+columns[2].PrintWidth+columns[3].PrintWidth+columns[4].PrintWidth+columns[5].PrintWidth;
@@ -297,7 +297,7 @@ namespace FENLETEC.Controls.Repertorium
 			}
 			else
 			{
-				RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+				RepertoriumColumn columns = RepertoriumColumns.Columns;
 				
 				// Determining the full width of all column that holds the description label.
 				int SecondColumnsWidth = 	columns[6].PrintWidth+

@@ -144,7 +144,7 @@ namespace FENLETEC.Controls.Repertorium
 		/// <param name="g">Paper to draw on.</param>
 		public int PrintLines(System.Drawing.Graphics g)
 		{
-			RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+			RepertoriumColumn columns = RepertoriumColumns.Columns;
 
 			int max = 0;
 			if(max < StronyControl.PrintLines(g,columns[3].PrintWidth,RepertoriumGraphicObjects.Font))
@@ -192,7 +192,7 @@ namespace FENLETEC.Controls.Repertorium
 		{
 			int CurrentPosition = x;
 
-			RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+			RepertoriumColumn columns = RepertoriumColumns.Columns;
 			g.DrawRectangle(RepertoriumGraphicObjects.Pen,x,y,columns[1].PrintWidth+columns[2].PrintWidth+columns[3].PrintWidth+columns[4].PrintWidth,height);
 			// Printing the first column.
 			NumerRepertorium.Print(g,CurrentPosition,y,columns[1].PrintWidth,height,DrawText);

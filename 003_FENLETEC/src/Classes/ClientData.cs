@@ -328,7 +328,7 @@ namespace FENLETEC.Classes
 		public long Save(LastIdData last)
 		{
 			bool unique = false;
-			long temp   = 0;
+			long temp   = id;
 
 			try
 			{

@@ -179,7 +179,7 @@ namespace FENLETEC.Classes.DataBase
             {
                 try
                 {
-                    decimal result = Convert.ToDecimal(ds.Tables[0].Rows[0][0].ToString());
+                    decimal result = Convertions.ToDecimalZMySql(ds.Tables[0].Rows[0]["wartosc"].ToString());
                     return result;
                 }
                 catch { }

@@ -45,7 +45,11 @@ namespace FENLETEC.Classes
 		public enum ColumnName
 		{
 			WartoscPrzedmiotu, GrupaPodatkowa, PodatekOdSpadkowIDarowizn, StawkaPodatku, PodatekOdCzynnosciCywilnoPrawnych,
-				OplataSkarbowa, OplataSadowa, OplataZaDrukKsiegiWieczystej, WynagrodzenieNotariusza, PodatekVat, Nieznana
+				OplataSkarbowa, OplataSadowa, OplataZaDrukKsiegiWieczystej, WynagrodzenieNotariusza, PodatekVat, Nieznana, NumerRepertorium, idkwartal,
+				PodatekOdCyw = PodatekOdCzynnosciCywilnoPrawnych, WynagrodzenieNotariuszaJZ = WynagrodzenieNotariusza, VAT = PodatekVat,
+				Podatek_przeniesienia_wlasnosci = PodatekOdSpadkowIDarowizn, Czynnosci_cywilno_prawne = PodatekOdCzynnosciCywilnoPrawnych,
+				Oplata_skarbowa = OplataSkarbowa, Oplata_sadowa = OplataSadowa, Oplata_za_druk_ksiegi_wieczystej = OplataZaDrukKsiegiWieczystej,
+				Wynagrodzenie_notariusza = WynagrodzenieNotariusza, Podatek = PodatekVat
 		}
 		#endregion
 	}

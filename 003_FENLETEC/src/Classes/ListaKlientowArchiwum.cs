@@ -37,7 +37,7 @@ namespace FENLETEC.Classes.BasicData
         {
             foreach (DataBase.KlientArchiwum klient in lista)
             {
-                this.Add(new DataBase.KlientArchiwum(klient, false));
+                this.Add(new DataBase.KlientArchiwum(klient, same));
             }
         }
         public int Add(DataBase.KlientArchiwum klient)
@@ -120,7 +120,7 @@ namespace FENLETEC.Classes.BasicData
             ListaKlientowArchiwum lista = new ListaKlientowArchiwum();
             try
             {
-                MySQLDriverCS.MySQLDataReader reader = DataBase.DataBaseEx.Query("SELECT id_klienta, typ, imie, nazwisko, nazwa, ulica, numer_domu, numer_lokalu, kod_pocztowy, miejscowosc, kraj, adres, obywatelstwo, mail, rodzaj, tel, fax, nip, pesel, regon, rodzaj_dokumentu_tozsamosci, numer_dokumentu_tozsamosci, numer_konta, numer_rejestru_sadowego, numer_swift, dodatkowe_informacje, komentarz, walidacja FROM Klient_archiwum");
+                MySQLDriverCS.MySQLDataReader reader = DataBase.DataBaseEx.Query("SELECT id_klienta, typ, imie, nazwisko, nazwa, ulica, numer_domu, numer_lokalu, kod_pocztowy, miejscowosc, kraj, adres, obywatelstwo, mail, rodzaj, tel, fax, nip, pesel, regon, rodzaj_dokumentu_tozsamosci, numer_dokumentu_tozsamosci, numer_konta, numer_rejestru_sadowego, numer_swift, opis, dodatkowe_informacje, komentarz, walidacja FROM Klient_archiwum");
                 while (reader.Read())
                 {
                     lista.Add(DataBase.KlientArchiwum.Create(reader));

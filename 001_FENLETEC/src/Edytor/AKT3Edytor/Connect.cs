@@ -152,8 +152,6 @@ namespace FENLETEC.Edytor
             #region zwalnianie - odpinanie zdarzeń
 
             object missingValue = System.Reflection.Missing.Value;
-            akt3MenuBar.Delete();
-            akt3MenuBar = null;
             TextMenuButtonPrzeksztalcWOsobe.Delete(missingValue);
             TextMenuButtonPrzeksztalcWParagraf.Delete(missingValue);
             TextMenuButtonPrzeksztalcWTytul.Delete(missingValue);
@@ -205,6 +203,8 @@ namespace FENLETEC.Edytor
             ZaznaczonaGrupaDoBazyButton.Delete(missingValue);
             mParametryButton.Delete(missingValue);
             mKonfiguracjaIPButton.Delete(missingValue);
+            akt3MenuBar.Delete();
+            akt3MenuBar = null;
 
             mWordApp.NormalTemplate.Save();
             #endregion
@@ -515,7 +515,7 @@ namespace FENLETEC.Edytor
         {
             AKT3doc.ReadAllElements();
             ElOplata el = new ElOplata();
-            el.Rodzaj = RodzajOplaty.oplata_sadowa;
+            el.Rodzaj = RodzajOplaty.oplata_skarbowa;
             mWordApp.Application.Selection.Text = "";
             el.Create(mWordApp.Application.Selection.Range);
             AKT3doc.Oplaty.Add(el);
@@ -589,30 +589,10 @@ namespace FENLETEC.Edytor
             List<ElOplata> lstoplaty = AKT3doc.Oplaty.Find(Element.dokument.Application.Selection.Range);
             if (lstoplaty.Count > 0)
             {
-                ElOplata eltemp;
-                int i = 0;
-                while (lstoplaty.Count - 1 < 0)
-                {
-                    if (lstoplaty[i].TextRange.Start > lstoplaty[i + 1].TextRange.Start)
-                    {
-                        eltemp = lstoplaty[i + 1];
-                        lstoplaty[i + 1] = lstoplaty[i];
-                        lstoplaty[i] = eltemp;
-                    }
-                    i++;
-                }
+                lstoplaty.Sort((a, b) => a.TextRange.Start.CompareTo(b.TextRange.Start));
 
                 BazaOplatForm form = new BazaOplatForm(lstoplaty);
                 DialogResult dr = form.ShowDialog();
-
-                if (dr == DialogResult.OK)
-                {
-                    foreach (ElOplata elitem in form.Eol)
-                    {
-                        AKT3doc.Oplaty.Add(elitem);
-                        elitem.Zapisz();
-                    }
-                }
             }
             else
             {

@@ -67,7 +67,7 @@ namespace FENLETEC.Controls.Shared
         private System.ComponentModel.Container components = null;
 
         private bool initialized;
-        List<int> statystykiInne;
+        List<int> statystykiInne = new List<int>();
         private ListaRodzajow rodzaje;
         private ListaDostepnychRodzajow dostepne;
 

@@ -48,7 +48,7 @@ namespace FENLETEC.Controls.Shared
 				return;
 			}
 
-			UstawieniaIni ust=new UstawieniaIni(RepertoriumConfiguration2.SavePath + "\\rep.ini");
+			UstawieniaIni ust=new UstawieniaIni(System.IO.Path.Combine(RepertoriumConfiguration2.SavePath, "rep.ini"));
 			ust.Nazwa=nazwaUstTB.Text;
 			ust.Tworca=tworcaUstTB.Text;
 			ust.ZapiszDoBazy();
@@ -59,7 +59,7 @@ namespace FENLETEC.Controls.Shared
 		private void otworzUstTSButton_Click(object sender, System.EventArgs e)
 		{
 			UstawieniaIni ust=new UstawieniaIni(Convert.ToInt32((string)dt.Rows[ustawieniaLView.SelectedItems[0].Index][0]));
-			ust.ZapiszNaDysku(RepertoriumConfiguration2.SavePath + "\\rep.ini");
+			ust.ZapiszNaDysku(System.IO.Path.Combine(RepertoriumConfiguration2.SavePath, "rep.ini"));
 			RepertoriumConfiguration2.ReadConfiguration();
 			MessageBox.Show("Ustawienia zostały wczytane !!!","UWAGA !!!");
 		}
@@ -307,11 +307,6 @@ namespace FENLETEC.Controls.Shared
 			this.ustawieniaLView.FullRowSelect = true;
 			this.ustawieniaLView.GridLines = true;
 			this.ustawieniaLView.HideSelection = false;
-			this.ustawieniaLView.Items.AddRange(new System.Windows.Forms.ListViewItem[] {
-																							 listViewItem1,
-																							 listViewItem2,
-																							 listViewItem3,
-																							 listViewItem4});
 			this.ustawieniaLView.Location = new System.Drawing.Point(6, 19);
 			this.ustawieniaLView.MultiSelect = false;
 			this.ustawieniaLView.Name = "ustawieniaLView";

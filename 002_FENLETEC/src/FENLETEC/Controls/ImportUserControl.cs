@@ -513,7 +513,7 @@ namespace FENLETEC.Controls
 			sfD.Filter = "Wszystkie pliki|*.*";
 			sfD.RestoreDirectory = true;
 
-			int lastSlashPosition = zal.Nazwa.LastIndexOf("\\");
+			int lastSlashPosition = zal.Nazwa.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 			string fileName = zal.Nazwa.Substring(lastSlashPosition + 1);
 			string directory = zal.Nazwa.Replace(fileName,"");
 

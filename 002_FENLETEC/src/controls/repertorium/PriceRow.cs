@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using FENLETEC.Classes;
 using FENLETEC.Classes.DataBase;
-using FENLETEC.Classes.Enumerators;
+using static FENLETEC.Classes.Enumerators;
 using FENLETEC.Controls.Common;
 using FENLETEC.Controls.Delegates;
 

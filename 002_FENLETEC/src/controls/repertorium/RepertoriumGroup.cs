@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using FENLETEC.Controls.Delegates;
 using FENLETEC.Classes;
-using FENLETEC.Classes.Enumerators;
+using static FENLETEC.Classes.Enumerators;
 using FENLETEC.Classes.DataBase;
 
 namespace FENLETEC.Controls.Repertorium {
@@ -53,7 +53,7 @@ namespace FENLETEC.Controls.Repertorium {
 		#region Methods
 		private void Initialize() {
 			RepertoriumColumns.Initialize();
-			RepertoriumColumn[] column = RepertoriumColumns.Columns;
+			RepertoriumColumn column = RepertoriumColumns.Columns;
 			int xSum = column[1].Width + column[2].Width + column[3].Width + column[4].Width + column[5].Width +
 				column[6].Width + column[7].Width + column[8].Width + column[9].Width + column[10].Width + column[11].Width +
 				column[12].Width + column[13].Width + column[14].Width;
@@ -126,7 +126,7 @@ namespace FENLETEC.Controls.Repertorium {
 				|| e.Type == ColumnName.VAT) {
 				sum.KwotaBrutto.Text = (kwota + e.Difference).ToString("F");
 			}
-			if (e.Type != ColumnName.NumerRepertorium) {
+			if (e.Type != ColumnName.NumerRepertorium && e.Type != ColumnName.WartoscPrzedmiotu && e.Type != ColumnName.GrupaPodatkowa) {
 				sum.Razem.Text = (razem + e.Difference).ToString("F");
 			}
 			if (PriceChanged != null)
@@ -142,7 +142,7 @@ namespace FENLETEC.Controls.Repertorium {
 		}
 		
 		public void Print(Graphics g, int x, int y, int width, int height, int start, int end, bool IsOdd, bool DrawText) {
-			RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+			RepertoriumColumn columns = RepertoriumColumns.Columns;
 			int xWidth = 0;
 			if (IsOdd) {
 				xWidth = columns[1].PrintWidth + columns[2].PrintWidth + columns[3].PrintWidth + columns[4].PrintWidth + columns[5].PrintWidth;
@@ -223,7 +223,7 @@ namespace FENLETEC.Controls.Repertorium {
 			}
 			
 			if (!IsOdd) {
-				RepertoriumColumn[] column = RepertoriumColumns.Columns;
+				RepertoriumColumn column = RepertoriumColumns.Columns;
 				int startWidth = column[6].PrintWidth + column[7].PrintWidth + column[8].PrintWidth + column[9].PrintWidth +
 					column[10].PrintWidth + column[11].PrintWidth + column[12].PrintWidth + column[13].PrintWidth + column[14].PrintWidth;
 				sum.Print(g,x + startWidth,y,0,data.Height,DrawText);

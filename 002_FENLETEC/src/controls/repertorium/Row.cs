@@ -239,7 +239,7 @@ namespace FENLETEC.Controls.Repertorium
 			}
 			pd.Height = (int)(pd.PrintedLines *
 				FENLETEC.Classes.Convertions.RealFontSize(g, RepertoriumGraphicObjects.Font, "W").Height);
-			RepertoriumColumn columns = FENLETEC.Controls.Repertorium.RepertoriumColumns.Columns;
+			RepertoriumColumn columns = FENLETEC.Controls.RepertoriumColumns.Columns;
 			int width1, width2;
 			if (IsOdd)
 			{

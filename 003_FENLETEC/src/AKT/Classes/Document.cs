@@ -381,7 +381,7 @@ namespace FENLETEC.Classes
 
         public AkapitText(string text)
         {
-            
+            Typ = RodzajAkapituEnum.Text; Text = text;
         }
     }
 

@@ -297,9 +297,11 @@ namespace FENLETEC.Classes.DataBase
 		{
 			try
 			{
-				return (Faktura.Create(DataBaseEx.Query(	"SELECT id_faktury, numer_faktury, id_uslugodawcy, id_klienta, data_czynnosci, " +
+				MySQLDataReader reader = DataBaseEx.Query(	"SELECT id_faktury, numer_faktury, id_uslugodawcy, id_klienta, data_czynnosci, " +
 																									"data_faktury, znacznik_czasu, forma_zaplaty FROM Faktura " +
-																									"WHERE id_faktury='" + id.ToString() + "'")));
+																									"WHERE id_faktury='" + id.ToString() + "'");
+				if (!reader.Read()) throw new Exception("Faktura: Brak faktury o id równym '" + id.ToString() + "'");
+				return (Faktura.Create(reader));
 			}
 			catch (Exception e)
 			{

@@ -138,7 +138,7 @@ namespace FENLETEC.Classes {
 						if(rWidth < result)
 							dWidth = result - rWidth;
 						else
-							dWidth = rWidth - result;
+							dWidth = result - rWidth;
 
 						switch(kind) {
 							case PaperKind.A3:

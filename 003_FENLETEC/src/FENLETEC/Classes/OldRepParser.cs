@@ -8,7 +8,7 @@ using FENLETEC.DataBase;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.Classes.Configuration;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 
 namespace FENLETEC.Classes
@@ -35,7 +35,7 @@ namespace FENLETEC.Classes
 		public static void GetDocuments(DateTime date)
 		{
 			
-			string scPath = RepertoriumConfiguration.OldEdytorPath + "\\";
+			string scPath = RepertoriumConfiguration.OldEdytorPath + Path.DirectorySeparatorChar;
 			if (RepertoriumConfiguration.NoOldBDImport == "0")
 			{
 				scPath += "\\Akty\\";
@@ -850,7 +850,8 @@ namespace FENLETEC.Classes
 			FileStream inputFile = File.OpenRead(filename);
 			BinaryReader bReader = new BinaryReader(inputFile);
 
-			oplaty.Clear();
+			oplaty.Clear(); osoby.Clear(); paragrafy.Clear(); statystyka.Clear();
+			tytul = null; akt = 0; nazwaUslugodawcy = "";
 
 			int zn = 0;
 			int paragrafCount = 0;

@@ -58,12 +58,13 @@ namespace FENLETEC.Classes {
 			Queries queries = new Queries();
 			try {
 				queries.Add("DELETE FROM Powiazanie_czynnosc_klient WHERE id_czynnosci='" + operation + "'");
-
+				LastIdData last = new LastIdData(); last.Load();
 				foreach(ClientData data in clients) {
-					long client = data.Save(null);
+					long client = data.Save(last);
 					OperationClientBinding binding = new OperationClientBinding(operation, client);
 					queries.AddRange(binding.Save());
 				}
+				last.Save();
 
 				DataBase.DataBaseEx.Query(queries);
 			} catch(Exception e) {

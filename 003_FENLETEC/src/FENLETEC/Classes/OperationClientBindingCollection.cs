@@ -37,9 +37,9 @@ namespace FENLETEC.Classes {
 			MySQLDataReader reader;
 			try {
 				if(nazwisko == true) {
-					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient ON Powiazanie_czynnosc_klient.id_klienta=Klient.id_klienta WHERE data='" + Convertions.DateRToM(date) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Klient.nazwisko, Klient.imie, Czynnosc.id_czynnosci");
+					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient_archiwum ON Powiazanie_czynnosc_klient.id_klienta=Klient_archiwum.id_klienta WHERE data='" + Convertions.DateRToM(date) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Klient_archiwum.nazwisko, Klient_archiwum.imie, Czynnosc.id_czynnosci");
 				} else {
-					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient ON Powiazanie_czynnosc_klient.id_klienta=Klient.id_klienta WHERE data='" + Convertions.DateRToM(date) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Czynnosc.id_czynnosci, Klient.nazwisko, Klient.imie");
+					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient_archiwum ON Powiazanie_czynnosc_klient.id_klienta=Klient_archiwum.id_klienta WHERE data='" + Convertions.DateRToM(date) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Czynnosc.id_czynnosci, Klient_archiwum.nazwisko, Klient_archiwum.imie");
 				}
 				return Create(reader);
 			} catch(Exception e) { throw e; }
@@ -50,9 +50,9 @@ namespace FENLETEC.Classes {
 			OperationClientBindingCollection collection;
 			try {
 				if(nazwisko == true) {
-					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient ON Powiazanie_czynnosc_klient.id_klienta=Klient.id_klienta WHERE data>='" + Convertions.DateRToM(start) + "' AND data<='" + Convertions.DateRToM(end) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Klient.nazwisko, Klient.imie, Czynnosc.id_czynnosci");
+					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient_archiwum ON Powiazanie_czynnosc_klient.id_klienta=Klient_archiwum.id_klienta WHERE data>='" + Convertions.DateRToM(start) + "' AND data<='" + Convertions.DateRToM(end) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Klient_archiwum.nazwisko, Klient_archiwum.imie, Czynnosc.id_czynnosci");
 				} else {
-					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient ON Powiazanie_czynnosc_klient.id_klienta=Klient.id_klienta WHERE data>='" + Convertions.DateRToM(start) + "' AND data<='" + Convertions.DateRToM(end) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Czynnosc.id_czynnosci, Klient.nazwisko, Klient.imie");
+					reader = DataBase.DataBaseEx.Query("SELECT numer_repertorium, data, tytul, nazwa FROM Czynnosc INNER JOIN Powiazanie_czynnosc_klient ON Czynnosc.id_czynnosci=Powiazanie_czynnosc_klient.id_czynnosci INNER JOIN Klient_archiwum ON Powiazanie_czynnosc_klient.id_klienta=Klient_archiwum.id_klienta WHERE data>='" + Convertions.DateRToM(start) + "' AND data<='" + Convertions.DateRToM(end) + "' AND (status='DZISIEJSZY' OR status='ARCHIWUM') ORDER BY Czynnosc.id_czynnosci, Klient_archiwum.nazwisko, Klient_archiwum.imie");
 				}
 
 				collection = Create(reader);

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 
 using FENLETEC.DataBase;
-using FENLETEC.Parameters;
-using FENLETEC.IO;
 using MySQLDriverCS;
 
 namespace FENLETEC.Classes.DataBase

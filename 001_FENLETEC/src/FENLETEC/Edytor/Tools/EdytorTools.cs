@@ -6,7 +6,6 @@ using Word = Microsoft.Office.Interop.Word;
 using FENLETEC.Classes;
 using FENLETEC.Classes.Configuration;
 using FENLETEC.Edytor.Doc;
-using FENLETEC.Edytor.Form;
 using FENLETEC.Edytor.Oplaty;
 using FENLETEC.Edytor.Repertorium;
 using FENLETEC.Edytor.Slowniczek;
@@ -94,7 +93,7 @@ namespace FENLETEC.Edytor.Tools
         #endregion
 
         #region eventhandlers
-        private static void mWordApp_WindowBeforeDoubleClick(Word.Selection sel, ref bool Cancel)
+        public static void mWordApp_WindowBeforeDoubleClick(Word.Selection sel, ref bool Cancel)
         {
             Connect.AKT3doc.ReadAllElements();
 
@@ -111,12 +110,13 @@ namespace FENLETEC.Edytor.Tools
                         n = form.Oplata;
                         Connect.AKT3doc.Oplaty.Add(n);
                         n.Zapisz();
+                        break;
                     }
                 }
             }
         }
 
-        private static void mWordApp_DocumentBeforePrint(Word.Document doc, ref bool Cancel)
+        public static void mWordApp_DocumentBeforePrint(Word.Document doc, ref bool Cancel)
         {
             Connect.AKT3doc.Oplaty.WylaczKolorowanie();
         }

@@ -1443,7 +1443,7 @@ namespace FENLETEC.Edytor.Oplaty
 											}
 											if (ifee != null)
 											{
-												this.wartVatT.Text = ifee.SubjectValue.ToString("F");
+												this.wartVatT.Text = ifee.Kwota.ToString("F");
 											}
 											else
 											{
@@ -1529,6 +1529,8 @@ namespace FENLETEC.Edytor.Oplaty
 			this.kwotaTextBox.Value = Convert.ToDouble(this.Oplata.Kwota);
 			this.uwagiTextBox.Text = this.Oplata.Uwagi;
 			this.richTextBox1.Font = new Font(this.Oplata.TextFontName, this.richTextBox1.Font.Size);
+			this.updateTaxStawkaView();
+			this.updateTaxGrupaView();
 			this.wartVatT.Text = this.Oplata.SubjectValue.ToString("F");
 			this.wartoscPrzedmiotu = this.Oplata.SubjectValue;
 			foreach (object obj in this.rodzajOplatyComboBox.Items)

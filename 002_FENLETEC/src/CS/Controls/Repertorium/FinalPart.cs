@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using FENLETEC.Classes.Enumerators;
+using static FENLETEC.Classes.Enumerators;
 using FENLETEC.Classes;
 using FENLETEC.Controls.Common;
 
@@ -153,7 +153,7 @@ namespace FENLETEC.Controls.Repertorium
 		/// <returns>Zwraca ilosc linii wydrukowywanych przez rekord.</returns>
 		public int PrintLines(Graphics g)
 		{
-			RepertoriumColumn[] columns = RepertoriumColumns.Columns;
+			RepertoriumColumn columns = RepertoriumColumns.Columns;
 			int result = 0;
 		
 			if (result < NrIDataFakturyVAT.PrintLines(g, columns[17].PrintWidth, RepertoriumGraphicObjects.Font))

@@ -2,7 +2,7 @@
 
 using System;
 
-using FENLETEC.Classes.Enumerators;
+using static FENLETEC.Classes.Enumerators;
 
 #endregion
 

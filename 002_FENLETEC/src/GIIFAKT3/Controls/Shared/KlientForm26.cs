@@ -129,8 +129,6 @@ namespace FENLETEC.Controls.Shared
             this.rodzajDS = new DataSet();
             this.AktualizujOkno();
             this.Polacz();
-            this.obywatelstwoT.Text = "PL";
-            this.krajT.Text = "PL";
         }
 
         protected override void Dispose(bool disposing)

@@ -53,8 +53,8 @@ namespace FENLETEC.Classes.DataBase
 
         public Queries Save()
         {
-            if (id <= 0)
-                throw new Exception("Rodzaj: Id rodzaju klienta nie zostało ustawione");
+            if (id > 0)
+                return new Queries("UPDATE rodzaj_klienta SET nazwa='" + Escape(nazwa) + "' WHERE id_rodzaju='" + id.ToString() + "'");
             Queries r;
             r = new Queries("INSERT INTO rodzaj_klienta VALUES('','" + Escape(nazwa) + "')");
             return r;
@@ -87,7 +87,7 @@ namespace FENLETEC.Classes.DataBase
             MySQLDataReader reader;
             try
             {
-                reader = DataBaseEx.Query("SELECT id_rodzaju, nazwa FROM oplata WHERE id_rodzaju='" + id.ToString() + "'");
+                reader = DataBaseEx.Query("SELECT id_rodzaju, nazwa FROM rodzaj_klienta WHERE id_rodzaju='" + id.ToString() + "'");
                 if (reader.Read())
                 {
                     r = Create(reader);

@@ -12,7 +12,7 @@ namespace FENLETEC.Classes.BasicData
 		/// <summary>
 		/// Dostępne typy rodzjow
 		/// </summary>
-		public enum Typ {NIEAKTYWNY, AKTYWNY, SPECJALNY}
+		public enum Typ {NIEAKTYWNY, AKTYWNY, SPECJALNY, PARTIA_SAMOCHODOW}
 
 
 		/// <summary>

@@ -242,7 +242,7 @@ namespace FENLETEC.Classes.BasicData
 					dane.IdKarty = 0;
 				}
 				reader.Close();
-				
+				this.dane.IdOsoby = this.osoba.IdOsoby;
 				if (this.dane.IdKarty == 0 && this.dane.Status == 0)
 				{
 					queries.AddRange(this.dane.Save(last, true));
@@ -259,8 +259,6 @@ namespace FENLETEC.Classes.BasicData
 				queries.AddRange(this.podmiotyWImieniu.GIIFSave(last, this.dane.IdKarty, 1));
 				queries.AddRange(this.beneficjenci.GIIFSave(last, this.dane.IdKarty, 2));
 
-				this.dane.IdOsoby = this.osoba.IdOsoby;
-		
 				return (queries);
 			}
 			catch (Exception e)

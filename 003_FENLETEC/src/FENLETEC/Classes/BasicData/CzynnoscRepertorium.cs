@@ -108,10 +108,12 @@ namespace FENLETEC.Classes.BasicData
 		public CzynnoscRepertorium(Czynnosc dane, bool daneInitialized, Uslugodawca uslugodawca, bool uslugodawcaInitialized, ListaOplat oplaty, bool oplatyInitialized, ListaKlientowArchiwum klienci, bool klienciInitialized, ListaRodzajow rodzaje, bool rodzajeInitialized)
 		{
 			this.dane = dane;
+			this.uslugodawca = uslugodawca;
 			this.oplaty = oplaty;
 			this.klienci = klienci;
 			this.rodzaje = rodzaje;
 			this.daneInitialized = daneInitialized;
+			this.uslugodawcaInitialized = uslugodawcaInitialized;
 			this.oplatyInitialized = oplatyInitialized;
 			this.klienciInitialized = klienciInitialized;
 			this.rodzajeInitialized = rodzajeInitialized;
@@ -422,7 +424,7 @@ namespace FENLETEC.Classes.BasicData
 				if (dane != current) dane = current;
 				if (InitializeOplaty && (reader["id_oplaty"].ToString().Length > 0))
 				{
-					Oplata oplata = Oplata.Create(reader);
+					DataBase.Oplata oplata = DataBase.Oplata.Create(reader);
 					if (!oplaty.Contains(oplata)) oplaty.Add(oplata);	
 					oplatyInitialized = true;
 				}

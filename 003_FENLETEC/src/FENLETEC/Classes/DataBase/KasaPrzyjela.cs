@@ -122,7 +122,7 @@ namespace FENLETEC.Classes.DataBase
 			{
 				FENLETEC.DataBase.Queries querys = new FENLETEC.DataBase.Queries();
 				querys.Add("SELECT @a:=MAX(id_raportu) FROM raport_kasowy");
-				querys.Add("SELECT @b:=IFNULL(MAX(numer_dokumentu),CONCAT('1/',YEAR(CURDATE()))) FROM kp WHERE numer_dokumentu LIKE CONCAT('%/',YEAR(CURDATE()))");
+				querys.Add("SELECT @b:=CONCAT(IFNULL(MAX(CAST(SUBSTRING_INDEX(numer_dokumentu,'/',1) AS UNSIGNED)),0)+1,'/',YEAR(CURDATE())) FROM kp WHERE numer_dokumentu LIKE CONCAT('%/',YEAR(CURDATE()))");
 				querys.Add("INSERT INTO kp VALUES('" + 
 					"','" + 
 					this.idUslugodawcy.ToString() + "'," + 

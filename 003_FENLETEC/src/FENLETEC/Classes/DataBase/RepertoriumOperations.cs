@@ -308,7 +308,7 @@ namespace FENLETEC.Classes
 				}
 				
 				MySQLDriverCS.MySQLDataReader reader=FENLETEC.Classes.DataBase.DataBaseEx.Query("SELECT Czynnosc.id_czynnosci, Czynnosc.id_uslugodawcy, numer_repertorium, rodzina_oplat, data, znacznik_czasu, strony, tresc, potwierdzenie_odbioru, dane_faktury, Czynnosc.uwagi, autor, komentarz, Czynnosc.status, tytul, numer_aktu, id_oplaty, wartosc_przedmiotu, grupa_podatkowa, podatek_od_spadkow_i_darowizn, stawka_podatku, podatek_od_czynnosci_cywilnoprawnych, oplata_skarbowa, oplata_sadowa, oplata_za_druk_ksiegi_wieczystej, wynagrodzenie_notariusza, podatek_vat, wplaty_na_rachunki_dysponentow FROM Czynnosc "+
-					"INNER JOIN Oplata ON Czynnosc.id_czynnosci=Oplata.id_czynnosci LEFT JOIN Karta_transakcji USING(id_czynnosci) WHERE Karta_transakcji.id_czynnosci IS NULL AND"+
+					"INNER JOIN Oplata ON Czynnosc.id_czynnosci=Oplata.id_czynnosci LEFT JOIN Karta_transakcji ON Karta_transakcji.id_czynnosci=Czynnosc.id_czynnosci WHERE Karta_transakcji.id_czynnosci IS NULL AND"+
 					"(Czynnosc.status='DZISIEJSZY' OR Czynnosc.status='ARCHIWUM') AND Oplata.wartosc_przedmiotu>='"+Convertions.ToStringMySql(value.ToString("F"))+
 					"' AND Czynnosc.data>='"+data.ToString("yyyy-MM-dd")+"' ORDER BY Czynnosc.id_czynnosci DESC"
 					);
@@ -329,8 +329,8 @@ namespace FENLETEC.Classes
 					value*=RepertoriumConfiguration2.Repertorium.KartaTransakcji.Kurs;
 					
 				MySQLDriverCS.MySQLDataReader reader=FENLETEC.Classes.DataBase.DataBaseEx.Query("SELECT Czynnosc.id_czynnosci, Czynnosc.id_uslugodawcy, numer_repertorium, rodzina_oplat, data, znacznik_czasu, strony, tresc, potwierdzenie_odbioru, dane_faktury, uwagi, autor, komentarz, Czynnosc.status, tytul, numer_aktu, id_oplaty, wartosc_przedmiotu, grupa_podatkowa, podatek_od_spadkow_i_darowizn, stawka_podatku, podatek_od_czynnosci_cywilnoprawnych, oplata_skarbowa, oplata_sadowa, oplata_za_druk_ksiegi_wieczystej, wynagrodzenie_notariusza, podatek_vat, wplaty_na_rachunki_dysponentow FROM Czynnosc "+
-					"INNER JOIN Oplata ON Czynnosc.id_czynnosci=Oplata.id_czynnosci WHERE (Czynnosc.status='DZISIEJSZY' OR Czynnosc.status='ARCHIWUM') AND MONTH(data)='"+month.Month+"' AND Oplata.wartosc_przedmiotu>='"+
-					Convertions.DoubleMToR(value.ToString("F"))+"' ORDER BY Czynnosc.id_czynnosci");
+					"INNER JOIN Oplata ON Czynnosc.id_czynnosci=Oplata.id_czynnosci WHERE (Czynnosc.status='DZISIEJSZY' OR Czynnosc.status='ARCHIWUM') AND MONTH(data)='"+month.Month+"' AND YEAR(data)='"+month.Year+"' AND Oplata.wartosc_przedmiotu>='"+
+					Convertions.ToStringMySql(value.ToString("F"))+"' ORDER BY Czynnosc.id_czynnosci");
 				return Create(reader);
 			}
 			catch(Exception ex)
@@ -374,7 +374,7 @@ namespace FENLETEC.Classes
 				value *= RepertoriumConfiguration2.Repertorium.KartaTransakcji.Kurs;
 			string query;
 
-			query = "SELECT czynnosc.id_czynnosci, czynnosc.id_uslugodawcy, numer_repertorium, rodzina_oplat, data, znacznik_czasu, strony, tresc, potwierdzenie_odbioru, dane_faktury, czynnosc.uwagi, autor, komentarz, czynnosc.status, tytul, numer_aktu, id_oplaty, wartosc_przedmiotu, grupa_podatkowa, podatek_od_spadkow_i_darowizn, stawka_podatku, podatek_od_czynnosci_cywilnoprawnych, oplata_skarbowa, oplata_sadowa, oplata_za_druk_ksiegi_wieczystej, wynagrodzenie_notariusza, podatek_vat, wplaty_na_rachunki_dysponentow FROM czynnosc INNER JOIN oplata ON czynnosc.id_czynnosci=oplata.id_czynnosci LEFT JOIN karta_transakcji USING (id_czynnosci) WHERE data>='" + start.ToString("yyyy-MM-dd") + "' AND data<='" + end.ToString("yyyy-MM-dd") + "' ";
+			query = "SELECT czynnosc.id_czynnosci, czynnosc.id_uslugodawcy, numer_repertorium, rodzina_oplat, data, znacznik_czasu, strony, tresc, potwierdzenie_odbioru, dane_faktury, czynnosc.uwagi, autor, komentarz, czynnosc.status, tytul, numer_aktu, id_oplaty, wartosc_przedmiotu, grupa_podatkowa, podatek_od_spadkow_i_darowizn, stawka_podatku, podatek_od_czynnosci_cywilnoprawnych, oplata_skarbowa, oplata_sadowa, oplata_za_druk_ksiegi_wieczystej, wynagrodzenie_notariusza, podatek_vat, wplaty_na_rachunki_dysponentow FROM czynnosc INNER JOIN oplata ON czynnosc.id_czynnosci=oplata.id_czynnosci LEFT JOIN karta_transakcji ON karta_transakcji.id_czynnosci=czynnosc.id_czynnosci WHERE data>='" + start.ToString("yyyy-MM-dd") + "' AND data<='" + end.ToString("yyyy-MM-dd") + "' ";
 
 			switch (przypisanosc)
 			{

@@ -125,7 +125,7 @@ namespace FENLETEC.Classes.BasicData
                     tempPop += caly[i];
                 }
             }
-            i++;    //pominięcie ']' lub ' ' w przypadku braku poprawki
+            i++; if (tempPop.Length > 0 && i < caly.Length && caly[i] == ' ') i++;    //pominięcie ']' lub ' ' w przypadku braku poprawki
             for (; i < caly.Length; i++)
             {
                 inicjaly += caly[i];

@@ -67,7 +67,7 @@ namespace FENLETEC.Classes.DataBase
             dr.Read();
 
             idCzynnosci = dr.GetInt32(dr.GetOrdinal("id_czynnosci"));
-            nazwa = dr["nazwa"].ToString().Replace('/','\\');
+            nazwa = dr["nazwa"].ToString().Replace('/', Path.DirectorySeparatorChar);
             komentarz = dr["komentarz"].ToString();
             rozmiar = dr.GetInt32(dr.GetOrdinal("rozmiar"));
             dr.Close();

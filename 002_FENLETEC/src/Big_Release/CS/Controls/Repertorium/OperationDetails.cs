@@ -112,7 +112,7 @@ namespace FENLETEC.Controls.Repertorium
 			if ( czynnosc == null )
 				throw new Exception( "OperationView: Dane czynności notarialnej nie zostały zainicjowane. Zmienna 'czynnosc' ma wartość 'null'" );
 
-			KlientForm klForm = new KlientForm();
+			KlientForm26 klForm = new KlientForm26();
 
 			if ( klForm.ShowDialog() == DialogResult.OK && klForm.Klient != null) {
 				czynnosc.Klienci.Add( klForm.Klient.ToKlientArchiwum() );
@@ -158,7 +158,7 @@ namespace FENLETEC.Controls.Repertorium
 			if ( czynnosc == null )
 				throw new Exception( "OperationView: Dane czynności notarialnej nie zostały zainicjowane. Zmienna 'czynnosc' ma wartość 'null'" );
 
-			KlientForm klForm = new KlientForm();
+			KlientForm26 klForm = new KlientForm26();
 
 			klForm.Klient = (czynnosc.Klienci[ strony.SelectedIndices[ 0 ]] as KlientArchiwum).ToKlient();
 

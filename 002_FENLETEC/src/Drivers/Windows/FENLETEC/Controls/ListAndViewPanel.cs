@@ -147,7 +147,6 @@ namespace FENLETEC.Controls
                     switch (type)
                     {
                         case ListType.Name:
-                            item.SubItems.Add(data.Data.NumerRepertorium);
                             item.SubItems.Add(data.Data.Tytul);
                             break;
 
@@ -163,7 +162,6 @@ namespace FENLETEC.Controls
                             break;
 
                         default:
-                            item.SubItems.Add(data.Data.NumerRepertorium);
                             item.SubItems.Add(data.Data.Tytul);
                             break;
                     }

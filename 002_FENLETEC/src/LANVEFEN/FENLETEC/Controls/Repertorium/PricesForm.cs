@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 
 using FENLETEC.Classes.BasicData;
-using FENLETEC.Classes.BasicData.Funkcje;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.Controls.Delegates;
-using FENLETEC.Classes.Programy;
 using FENLETEC.Controls.Shared;
 
 namespace FENLETEC.Controls.Repertorium

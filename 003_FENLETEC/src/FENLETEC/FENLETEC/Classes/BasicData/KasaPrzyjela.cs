@@ -51,14 +51,15 @@ namespace FENLETEC.Classes.BasicData
 				Queries q = new Queries();
 
 				q.AddRange(dane.Save());
+				q.Add("SET @kp=" + (dane.Id == 0 ? "LAST_INSERT_ID()" : dane.Id.ToString()));
 				q.AddRange(klient.Save(last));
-				q.Add("DELETE FROM powiazanie_kasa_faktura WHERE id_kp='" + dane.Id.ToString() + "'");
+				q.Add("DELETE FROM powiazanie_kasa_faktura WHERE id_kp=@kp");
 
 				string query = "INSERT INTO powiazanie_kasa_faktura VALUES ";
 
 				foreach(WpisKP wpis in wpisy)
 				{
-					query += "('','" + dane.Id.ToString() + "','" + wpis.idFaktury.ToString() + "','" + EscapeSql(wpis.tytul) + "','" + wpis.wartosc.ToString() + "'), ";
+					query += "('',@kp,'" + wpis.idFaktury.ToString() + "','" + EscapeSql(wpis.tytul) + "','" + Convertions.ToStringMySql(wpis.wartosc) + "'), ";
 				}
 				if(wpisy.Count > 0)
 					q.Add(query.Substring(0, query.Length-2));
@@ -93,7 +94,7 @@ namespace FENLETEC.Classes.BasicData
 					w.idKP = Convert.ToInt64(sql["id_kp"].ToString());
 					w.idFaktury = Convert.ToInt64(sql["id_faktury"].ToString());
 					w.tytul = sql["tytul_wplaty"].ToString();
-					w.wartosc = Convert.ToDouble(sql["wartosc"].ToString());
+					w.wartosc = Convertions.DoubleMToR(sql["wartosc"].ToString());
 					w.numerFaktury = sql["id_faktury"].ToString();
 
 					dokument.wpisy.Add(w);

@@ -88,7 +88,7 @@ namespace FENLETEC.Classes.BasicData
 
 				if(u.IdUslugodawcy != 0)
 				{
-					if(i == 0)
+					if(deleteQuery.IndexOf(" WHERE ") < 0)
 						deleteQuery += " WHERE id_uslugodawcy<>'" + u.IdUslugodawcy.ToString() + "'";
 					else
 						deleteQuery += " AND id_uslugodawcy<>'" + u.IdUslugodawcy.ToString() + "'";

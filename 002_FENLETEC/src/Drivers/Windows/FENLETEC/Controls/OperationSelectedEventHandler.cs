@@ -1,0 +1,7 @@
+namespace FENLETEC.Controls
+{
+	/// <summary>
+	/// Wybór czynności na liście ListAndViewPanel.
+	/// </summary>
+	public delegate void OperationSelectedEventHandler(object sender, OperationSelectedEventArgs e);
+}

@@ -1,0 +1,18 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace FENLETEC.Controls.Common
+{
+	/// <summary>
+	/// Komórka numeru repertorium i daty czynności.
+	/// </summary>
+	public class DataLabel : System.Windows.Forms.Label
+	{
+		public void Print(Graphics g, int x, int y, int width, int height, bool drawText)
+		{
+			g.DrawRectangle(RepertoriumGraphicObjects.Pen, x, y, width, height);
+			if (drawText)
+				g.DrawString(Text, RepertoriumGraphicObjects.Font, RepertoriumGraphicObjects.Brush, new RectangleF(x, y, width, height), RepertoriumGraphicObjects.TopCenter);
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace FENLETEC.Controls.Delegates
+{
+	/// <summary>
+	/// Zdarzenia kontrolek repertorium.
+	/// </summary>
+	public delegate void PriceChangedEventHandler(object sender, PriceChangedEventArgs e);
+	public delegate void LinesChangedEventHandler(object sender, LinesChangedEventArgs e);
+	public delegate void RowChangedEventHandler(object sender, RowChangedEventArgs e);
+	public delegate void RowsChangedEventHandler(object sender, RowsChangedEventArgs e);
+	public delegate void PagesButtonsEventHandler(object sender, PagesButtonsEventArgs e);
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+
+namespace FENLETEC.Classes
+{
+	/// <summary>
+	/// Szerokości kolejnych kolumn wydruku dla danego rozmiaru papieru
+	/// </summary>
+	public sealed class ContentsData
+	{
+		private ArrayList widths;
+
+		public int this[int index]
+		{
+			get
+			{
+				if(index < 0 || index >= widths.Count)
+					throw new Exception("Brak elementu o indeksie " + index);
+
+				return (int)widths[index];
+			}
+			set
+			{
+				while(widths.Count <= index)
+					widths.Add(0);
+				widths[index] = value;
+			}
+		}
+
+		public ContentsData()
+		{
+			widths = new ArrayList();
+		}
+	}
+}
