@@ -52,8 +52,12 @@ namespace FENLETEC.Przyklad
 				case "lista":
 					ListAndViewPanel lista = new ListAndViewPanel(ListAndViewPanel.ListType.NameAndDate);
 					lista.Operations = parametr == null ? RepertoriumOperations.CreateWaiting() : RepertoriumOperations.Create(DateTime.Parse(parametr));
-					lista.OperationSelected += delegate(object s, OperationSelectedEventArgs e) { };
-					Application.Run(Okno("Lista czynności", lista));
+					Form listaForm = Okno("Lista czynności", lista);
+					lista.OperationSelected += delegate(object s, OperationSelectedEventArgs e)
+					{
+						listaForm.Text = e.Operation == null ? "Lista czynności" : "Czynność " + e.Operation.Data.NumerRepertorium;
+					};
+					Application.Run(listaForm);
 					break;
 				case "archiwum":
 					OperationArchFindList archiwum = new OperationArchFindList();

@@ -10,7 +10,7 @@ DELETE FROM Rodzaj WHERE id_rodzaju BETWEEN 9001 AND 9099;
 DELETE FROM Uslugodawca WHERE id_uslugodawcy = 9001;
 INSERT INTO Uslugodawca (id_uslugodawcy, imie, nazwisko, nazwa, ulica, numer_domu, kod_pocztowy, miejscowosc, kraj, nip)
   VALUES (9001, 'Anna', 'Nowak', 'Kancelaria Notarialna Anna Nowak', 'Floriańska', '12', '31-019', 'Kraków', 'PL', '6770065406');
-INSERT INTO Rodzaj VALUES (9001, 1, 'Umowa sprzedaży', 1), (9002, 2, 'Darowizna', 1), (9003, 3, 'Pełnomocnictwo', 1), (9004, 4, 'Testament', 1);
+INSERT INTO Rodzaj VALUES (9001, 5, 'Umowa sprzedaży', 1), (9002, 2, 'Darowizna', 1), (9003, 3, 'Pełnomocnictwo', 1), (9004, 4, 'Testament', 1);
 INSERT INTO Czynnosc VALUES
   (9001, 9001, '101/2024', 9001, '2024-03-15', '2024-03-15 09:10:00', 'Jan KOWALSKI zam. Kraków\nEwa NOWAK zam. Wieliczka', 'Umowa sprzedaży lokalu mieszkalnego', '', '', '', 'AN', '', 'DZISIEJSZY', 'Umowa sprzedaży', 55),
   (9002, 9001, '102/2024', 9001, '2024-03-15', '2024-03-15 09:40:00', 'Jan KOWALSKI', 'Wypis aktu', '', '', '', 'AN', '', 'DZISIEJSZY', 'Wypis', 0),

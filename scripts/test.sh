@@ -28,4 +28,5 @@ passed=$(grep -oE 'Passed: +[0-9]+' "$log" | grep -oE '[0-9]+' | tail -1)
 failed=$(grep -oE 'Failed: +[0-9]+' "$log" | grep -oE '[0-9]+' | tail -1)
 echo "${passed:-0} passed, ${failed:-0} failed"
 rm -f "$log"
+[ "${passed:-0}${failed:-0}" != "00" ] || exit 1
 exit $rc

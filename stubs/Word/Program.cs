@@ -135,6 +135,7 @@ namespace WordHost
 				tekst.Text = Pokaz;
 			int a = NaOkno(Dok.Zaznaczenie.Poczatek);
 			tekst.Select(a, NaOkno(Dok.Zaznaczenie.Koniec) - a);
+			tekst.ScrollToCaret();
 			blokada = false;
 		}
 

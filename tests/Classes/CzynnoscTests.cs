@@ -23,9 +23,9 @@ namespace AKT3.Tests
 			k.Nazwisko = "KOWALSKI";
 			c.Klienci.Add(k);
 			c.Rodzaje.Add(new Rodzaj(idRodzaju, 241, "Umowa testowa", StatusRodzaju.Typ.AKTYWNY, true));
-			Baza.Zapisz(c);
 			try
 			{
+				Baza.Zapisz(c);
 				CzynnoscRepertorium z = CzynnoscRepertorium.Create(c.Dane.NumerRepertorium.ToString(true));
 
 				Assert.Equal(c.Dane.IdCzynnosci, z.Dane.IdCzynnosci);
@@ -54,10 +54,11 @@ namespace AKT3.Tests
 			w.Dane.Strony = "jak wyżej";
 			w.Oplaty.Add(new Oplata());
 			c.Wypisy.Add(w);
-			Baza.Zapisz(c);
-			Baza.Zapisz(c);
 			try
 			{
+				Baza.Zapisz(c);
+				Baza.Zapisz(c);
+
 				Assert.Equal(c.Dane.IdCzynnosci.ToString(), Baza.Jeden("SELECT id_czynnosci FROM Powiazanie_czynnosc_wypis WHERE id_wypisu=" + w.Dane.IdCzynnosci));
 				Assert.Equal("1", Baza.Jeden("SELECT COUNT(*) FROM Powiazanie_czynnosc_wypis WHERE id_wypisu=" + w.Dane.IdCzynnosci));
 				Assert.Equal("jak wyżej", CzynnoscRepertorium.Create(w.Dane.IdCzynnosci).Dane.Strony);

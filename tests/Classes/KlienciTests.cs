@@ -101,9 +101,9 @@ namespace AKT3.Tests
 			CzynnoscRepertorium c = new CzynnoscRepertorium();
 			c.Dane.Data = new DateTime(1999, 1, 13);
 			c.Dane.Tytul = "Umowa indeksu";
-			Baza.Zapisz(c);
 			try
 			{
+				Baza.Zapisz(c);
 				ClientDataCollection klienci = new ClientDataCollection();
 				ClientData k = new ClientData();
 				k.Nazwa = "Spółka Indeksowa";

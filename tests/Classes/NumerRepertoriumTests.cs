@@ -39,9 +39,9 @@ namespace AKT3.Tests
 		public void GivenNumbersAreListed()
 		{
 			CzynnoscRepertorium c = new CzynnoscRepertorium();
-			Baza.Zapisz(c);
 			try
 			{
+				Baza.Zapisz(c);
 				bool jest = false;
 				foreach (NumerRepertorium n in RepertoriumNumbers.AllNumbers())
 					jest |= n.CalyNumer == c.Dane.NumerRepertorium.CalyNumer;

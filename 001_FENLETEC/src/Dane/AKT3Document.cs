@@ -80,7 +80,7 @@ namespace FENLETEC.Edytor.Doc
 		}
 
 		/// <summary>
-		/// Odtwarza wszystkie elementy z zakładek i zmiennych dokumentu.
+		/// Odtwarza wszystkie elementy z zakładek i zmiennych dokumentu (osoby i opłaty bez którejś części pomija).
 		/// </summary>
 		public void ReadAllElements()
 		{
@@ -142,6 +142,7 @@ namespace FENLETEC.Edytor.Doc
 			foreach (ElParagraf el in pa)
 				paragrafy.Dodaj(el);
 			List<ElOsoba> lo = new List<ElOsoba>(os.Values);
+			lo.RemoveAll(el => el.ImieRange == null || el.NazwiskoRange == null || el.TextRange == null);
 			lo.Sort(Porzadek);
 			foreach (ElOsoba el in lo)
 			{
@@ -149,6 +150,7 @@ namespace FENLETEC.Edytor.Doc
 				osoby.Dodaj(el);
 			}
 			List<ElOplata> lop = new List<ElOplata>(op.Values);
+			lop.RemoveAll(el => el.TextRange == null || el.KwotaRange == null);
 			lop.Sort(Porzadek);
 			foreach (ElOplata el in lop)
 			{

@@ -198,7 +198,7 @@ namespace FENLETEC.Edytor.Doc
 		}
 
 		/// <summary>
-		/// W miejscu kursora wstawia tekst opłaty (własny albo wstępny z ustawień) i kwotę;
+		/// W miejscu kursora wstawia akapit z tekstem opłaty (własnym albo wstępnym z ustawień) i kwotą;
 		/// zaznaczony tekst przejmuje, kwotą jest ostatnia liczba w nim.
 		/// </summary>
 		public override void Create(Word.Range r)
@@ -222,7 +222,7 @@ namespace FENLETEC.Edytor.Doc
 				return;
 			}
 			string kw = FormatujKwote(kwota);
-			string po = EdytorConfiguration.Edytor.AddCurr ? " zł" : "";
+			string po = (EdytorConfiguration.Edytor.AddCurr ? " zł" : "") + "\r";
 			r.Text = (text ?? TekstWstepny()) + " " + kw + po;
 			int koniec = r.End;
 			kwotaRange = Zakres(koniec - po.Length - kw.Length, koniec - po.Length);

@@ -49,7 +49,7 @@ namespace FENLETEC.Edytor.Doc
 		{
 			List<ElOplata> lista = new List<ElOplata>();
 			foreach (ElOplata el in InnerList)
-				if (el.TextRange.InRange(r) || el.KwotaRange.InRange(r))
+				if (el.TextRange.InRange(r) && el.KwotaRange.InRange(r))
 					lista.Add(el);
 			return lista;
 		}

@@ -35,13 +35,13 @@ namespace FENLETEC.Edytor.Doc
 		}
 
 		/// <summary>
-		/// Odznacza osoby, których części leżą w zakresie.
+		/// Odznacza osoby, których wszystkie części leżą w zakresie.
 		/// </summary>
 		public void DelInRange(Word.Range r)
 		{
 			foreach (ElOsoba el in new ArrayList(InnerList))
 			{
-				if (el.ImieRange.InRange(r) || el.NazwiskoRange.InRange(r) || el.TextRange.InRange(r))
+				if (el.ImieRange.InRange(r) && el.NazwiskoRange.InRange(r) && el.TextRange.InRange(r))
 				{
 					el.Usun();
 					List.Remove(el);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 using FENLETEC.DataBase;
 using FENLETEC.Classes.BasicData;
@@ -26,7 +25,11 @@ namespace FENLETEC.Edytor.Repertorium
 			czynnosc.Dane.ZnacznikCzasu = DateTime.Now;
 			czynnosc.Dane.Status = StatusCzynnosci.Typ.OCZEKUJACY;
 			if (akt.Notariusz.Id > 0)
+			{
+				// bez usługodawcy Save nie nadpisuje id notariusza
+				czynnosc.Uslugodawca = null;
 				czynnosc.Dane.IdUslugodawcy = akt.Notariusz.Id;
+			}
 			if (akt.Tytul.TextRange != null)
 				czynnosc.Dane.Tytul = akt.Tytul.TextRange.Text.Trim();
 
@@ -34,7 +37,9 @@ namespace FENLETEC.Edytor.Repertorium
 			foreach (ElParagraf el in akt.Paragrafy)
 			{
 				// paragraf wstawiony jako sam numer: tekst do końca akapitu
-				int koniec = el.TylkoNumer && tekst.IndexOf('\r', el.TextRange.End) != -1 ? tekst.IndexOf('\r', el.TextRange.End) : Math.Max(el.TextRange.End, el.TextRange.Start);
+				int koniec = el.TextRange.End;
+				if (el.TylkoNumer && tekst.IndexOf('\r', koniec) != -1)
+					koniec = tekst.IndexOf('\r', koniec);
 				czynnosc.Dane.Tresc += tekst.Substring(el.TextRange.Start, koniec - el.TextRange.Start).Trim() + "\r\n";
 			}
 
@@ -114,11 +119,10 @@ namespace FENLETEC.Edytor.Repertorium
 				string ostID = lastId.IdCzynnosci.ToString();
 				if (nazwa.Length > 255 - ostID.Length - 1)
 					nazwa = nazwa.Substring(0, 255 - ostID.Length - 1);
-				string wzor = nazwa.Replace("\\", "\\\\\\\\").Replace("'", "\\'").Replace("_", "\\_").Replace("%", "\\%");
 
 				Queries qq = new Queries();
 				qq.Add("SET @a=0");
-				qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + wzor + "\\_%'");
+				qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + nazwa.Replace("\\", "\\\\").Replace("'", "\\'") + "\\_%'");
 				qq.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
 				qq.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
 				qq.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");
