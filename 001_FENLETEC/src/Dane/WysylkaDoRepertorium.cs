@@ -25,11 +25,7 @@ namespace FENLETEC.Edytor.Repertorium
 			czynnosc.Dane.ZnacznikCzasu = DateTime.Now;
 			czynnosc.Dane.Status = StatusCzynnosci.Typ.OCZEKUJACY;
 			if (akt.Notariusz.Id > 0)
-			{
-				// bez usługodawcy Save nie nadpisuje id notariusza
-				czynnosc.Uslugodawca = null;
 				czynnosc.Dane.IdUslugodawcy = akt.Notariusz.Id;
-			}
 			if (akt.Tytul.TextRange != null)
 				czynnosc.Dane.Tytul = akt.Tytul.TextRange.Text.Trim();
 

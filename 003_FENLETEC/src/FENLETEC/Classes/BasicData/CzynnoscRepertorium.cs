@@ -162,7 +162,7 @@ namespace FENLETEC.Classes.BasicData
 			try
 			{
 				Queries queries = new Queries();
-				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy >= 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
+				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy > 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
 				queries.AddRange(dane.Save(last));
 				queries.AddRange(oplaty.Save(last, dane.IdCzynnosci));
 				queries.AddRange(klienci.Save(last, dane.IdCzynnosci));
@@ -183,7 +183,7 @@ namespace FENLETEC.Classes.BasicData
 			try
 			{
 				Queries queries = new Queries();
-				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy >= 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
+				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy > 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
 				queries.AddRange(dane.Save(last, rodzina));
 				queries.AddRange(oplaty.Save(last, dane.IdCzynnosci));
 				queries.AddRange(klienci.Save(last, dane.IdCzynnosci));
@@ -204,7 +204,7 @@ namespace FENLETEC.Classes.BasicData
 			try
 			{
 				Queries queries = new Queries();
-				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy >= 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
+				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy > 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
 				queries.AddRange(dane.Save(last, numerRepertorium));
 				queries.AddRange(oplaty.Save(last, dane.IdCzynnosci));
 				queries.AddRange(klienci.Save(last, dane.IdCzynnosci));
@@ -227,7 +227,7 @@ namespace FENLETEC.Classes.BasicData
 				if (anyway) return Save(last);
 
 				Queries queries = new Queries();
-				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy >= 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
+				if ((uslugodawca != null) && (uslugodawca.IdUslugodawcy > 0)) dane.IdUslugodawcy = uslugodawca.IdUslugodawcy;
 				queries.AddRange(dane.Save(last));
 				if (oplatyInitialized) queries.AddRange(oplaty.Save(last, dane.IdCzynnosci));
 				if (klienciInitialized) queries.AddRange(klienci.Save(last, dane.IdCzynnosci));
