@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using FENLETEC.Classes;
 using FENLETEC.Classes.BasicData;
+using FENLETEC.Classes.Configuration;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.Controls;
 using FENLETEC.Controls.Delegates;
@@ -41,6 +42,8 @@ namespace FENLETEC.Przyklad
 					Application.Run(Uslugodawca(parametr == null ? FENLETEC.Classes.DataBase.Uslugodawca.Create() : FENLETEC.Classes.DataBase.Uslugodawca.Create(Convert.ToInt64(parametr))));
 					break;
 				case "ustawienia":
+					if (!System.IO.File.Exists(System.IO.Path.Combine(RepertoriumConfiguration2.SavePath, "rep.ini")))
+						RepertoriumConfiguration2.WriteConfiguration(true);
 					Application.Run(Okno("Ustawienia", new UstawieniaLoader()));
 					break;
 				case "import":

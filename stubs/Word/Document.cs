@@ -45,20 +45,18 @@ namespace Microsoft.Office.Interop.Word
 			DocumentChange?.Invoke();
 		}
 
-		/// <summary>Raises WindowBeforeDoubleClick on the current selection; returns Cancel.</summary>
-		public bool RaiseWindowBeforeDoubleClick()
+		/// <summary>Raises WindowBeforeDoubleClick on the current selection.</summary>
+		public void RaiseWindowBeforeDoubleClick()
 		{
 			bool cancel = false;
 			WindowBeforeDoubleClick?.Invoke(Selection, ref cancel);
-			return cancel;
 		}
 
-		/// <summary>Raises DocumentBeforePrint for the active document; returns Cancel.</summary>
-		public bool RaiseDocumentBeforePrint()
+		/// <summary>Raises DocumentBeforePrint for the active document.</summary>
+		public void RaiseDocumentBeforePrint()
 		{
 			bool cancel = false;
 			DocumentBeforePrint?.Invoke(ActiveDocument, ref cancel);
-			return cancel;
 		}
 	}
 
@@ -72,7 +70,6 @@ namespace Microsoft.Office.Interop.Word
 	internal class DocumentClass : Document, PageSetup
 	{
 		internal string Tekst = "";
-		internal int Wersja;
 		internal ApplicationClass App;
 		internal SelectionClass Zaznaczenie;
 		internal List<WeakReference> Zakresy = new List<WeakReference>();
@@ -87,7 +84,7 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		public Application Application => App;
-		public Bookmarks Bookmarks => new BookmarksClass(this, null);
+		public Bookmarks Bookmarks => new BookmarksClass(this);
 		public Variables Variables => new VariablesClass(this);
 		public PageSetup PageSetup => this;
 		public float PageWidth => 595.3f;
@@ -98,7 +95,7 @@ namespace Microsoft.Office.Interop.Word
 
 		public Range Range(ref object Start, ref object End)
 		{
-			return new RangeClass(this, Start is Missing ? 0 : Convert.ToInt32(Start), End is Missing ? Tekst.Length : Convert.ToInt32(End));
+			return new RangeClass(this, (int)Start, (int)End);
 		}
 
 		/// <summary>Replaces [s, e) by text, moves every range and bookmark; returns the length of the inserted text.</summary>
@@ -107,7 +104,6 @@ namespace Microsoft.Office.Interop.Word
 			text = (text ?? "").Replace("\r\n", "\r").Replace('\n', '\r');
 			int n = text.Length;
 			Tekst = Tekst.Remove(s, e - s).Insert(s, text);
-			Wersja++;
 			lock (Zakresy)
 			{
 				Zakresy.RemoveAll(w => !w.IsAlive);
@@ -147,7 +143,6 @@ namespace Microsoft.Office.Interop.Word
 	{
 		private FindClass find;
 		private ParagraphFormatClass format;
-		private object styl;
 
 		internal RangeClass(DocumentClass dok, int start, int end)
 		{
@@ -166,19 +161,12 @@ namespace Microsoft.Office.Interop.Word
 		public int Start { get => Poczatek; set => SetRange(value, Math.Max(value, Koniec)); }
 		public int End { get => Koniec; set => SetRange(Math.Min(value, Poczatek), value); }
 		public Range Duplicate => new RangeClass(Dok, Poczatek, Koniec);
-		public Bookmarks Bookmarks => new BookmarksClass(Dok, this);
 		public Find Find => find ?? (find = new FindClass(this));
 		public ParagraphFormat ParagraphFormat => format ?? (format = new ParagraphFormatClass());
 		public WdColorIndex HighlightColorIndex { get; set; }
 
-		public object get_Style()
-		{
-			return styl;
-		}
-
 		public void set_Style(ref object prop)
 		{
-			styl = prop;
 		}
 
 		public bool InRange(Range Range)
@@ -193,13 +181,6 @@ namespace Microsoft.Office.Interop.Word
 			Poczatek = a;
 		}
 
-		public void InsertBefore(string Text)
-		{
-			int a = Poczatek, n = Dok.Zamien(a, a, Text);
-			Poczatek = a;
-			Koniec = Math.Max(Koniec, a + n);
-		}
-
 		public void Collapse(ref object Direction)
 		{
 			if (!(Direction is Missing) && Convert.ToInt32(Direction) == (int)WdCollapseDirection.wdCollapseEnd)
@@ -208,7 +189,7 @@ namespace Microsoft.Office.Interop.Word
 				Koniec = Poczatek;
 		}
 
-		public void SetRange(int Start, int End)
+		internal void SetRange(int Start, int End)
 		{
 			Poczatek = Math.Max(0, Math.Min(Start, Dok.Tekst.Length));
 			Koniec = Math.Max(Poczatek, Math.Min(End, Dok.Tekst.Length));
@@ -284,21 +265,13 @@ namespace Microsoft.Office.Interop.Word
 			ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format, ref object ReplaceWith, ref object Replace,
 			ref object MatchKashida, ref object MatchDiacritics, ref object MatchAlefHamza, ref object MatchControl)
 		{
-			string co = FindText as string ?? Text ?? "", na = ReplaceWith as string ?? zamiana ?? "";
 			StringComparison por = MatchCase is bool && (bool)MatchCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
-			int tryb = Replace is Missing ? 0 : Convert.ToInt32(Replace), p = zakres.Poczatek, i;
+			int p = zakres.Poczatek, i;
 			bool znaleziono = false;
-			while (co.Length > 0 && (i = zakres.Dok.Tekst.IndexOf(co, p, zakres.Koniec - p, por)) >= 0)
+			while (Text.Length > 0 && (i = zakres.Dok.Tekst.IndexOf(Text, p, zakres.Koniec - p, por)) >= 0)
 			{
 				znaleziono = true;
-				if (tryb == (int)WdReplace.wdReplaceNone)
-				{
-					zakres.SetRange(i, i + co.Length);
-					break;
-				}
-				p = i + zakres.Dok.Zamien(i, i + co.Length, na);
-				if (tryb == (int)WdReplace.wdReplaceOne)
-					break;
+				p = i + zakres.Dok.Zamien(i, i + Text.Length, zamiana);
 			}
 			return znaleziono;
 		}
@@ -307,17 +280,13 @@ namespace Microsoft.Office.Interop.Word
 	internal class BookmarksClass : Bookmarks
 	{
 		private DocumentClass dok;
-		private RangeClass w;
 
-		internal BookmarksClass(DocumentClass dok, RangeClass w)
+		internal BookmarksClass(DocumentClass dok)
 		{
 			this.dok = dok;
-			this.w = w;
 		}
 
-		private List<BookmarkClass> Lista => dok.Zakladki.Where(b => w == null || w.Poczatek <= b.Poczatek && b.Koniec <= w.Koniec).OrderBy(b => b.Poczatek).ToList();
-
-		public int Count => Lista.Count;
+		private List<BookmarkClass> Lista => dok.Zakladki.OrderBy(b => b.Poczatek).ToList();
 
 		public IEnumerator GetEnumerator()
 		{
@@ -331,10 +300,8 @@ namespace Microsoft.Office.Interop.Word
 
 		public Bookmark Item(ref object Index)
 		{
-			List<BookmarkClass> lista = Lista;
-			string nazwa = Index as string;
-			BookmarkClass zakladka = Index is int ? ((int)Index >= 1 && (int)Index <= lista.Count ? lista[(int)Index - 1] : null)
-				: lista.Find(b => string.Equals(b.Name, nazwa, StringComparison.OrdinalIgnoreCase));
+			string nazwa = (string)Index;
+			BookmarkClass zakladka = Lista.Find(b => string.Equals(b.Name, nazwa, StringComparison.OrdinalIgnoreCase));
 			if (zakladka == null)
 				throw new ArgumentException("Brak zakładki " + Index);
 			return zakladka;
@@ -344,7 +311,7 @@ namespace Microsoft.Office.Interop.Word
 		{
 			if (Name == null || Name.Length > 40 || !char.IsLetter(Name[0]) || !Name.All(z => char.IsLetterOrDigit(z) || z == '_'))
 				throw new ArgumentException("Zła nazwa zakładki " + Name);
-			Range r = Range as Range ?? dok.Zaznaczenie;
+			Range r = (Range)Range;
 			dok.Zakladki.RemoveAll(b => string.Equals(b.Name, Name, StringComparison.OrdinalIgnoreCase));
 			BookmarkClass zakladka = new BookmarkClass { Dok = dok, Name = Name, Poczatek = r.Start, Koniec = r.End };
 			dok.Zakladki.Add(zakladka);
@@ -389,10 +356,7 @@ namespace Microsoft.Office.Interop.Word
 
 		public Variable Item(ref object Index)
 		{
-			string nazwa = Index is int ? dok.Zmienne.Keys.ElementAtOrDefault((int)Index - 1) : Index as string;
-			if (nazwa == null)
-				throw new ArgumentException("Brak zmiennej " + Index);
-			return new VariableClass { Dok = dok, Nazwa = nazwa };
+			return new VariableClass { Dok = dok, Nazwa = (string)Index };
 		}
 	}
 
@@ -410,7 +374,6 @@ namespace Microsoft.Office.Interop.Word
 					throw new InvalidOperationException("Zmienna " + Nazwa + " nie istnieje");
 				return wartosc;
 			}
-			set { Dok.Zmienne[Nazwa] = value; }
 		}
 
 		public void Delete()

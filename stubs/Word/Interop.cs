@@ -6,22 +6,21 @@ using Microsoft.Office.Core;
 
 namespace Microsoft.Office.Interop.Word
 {
-	public enum WdTabAlignment { wdAlignTabLeft = 0, wdAlignTabCenter = 1, wdAlignTabRight = 2 }
+	public enum WdTabAlignment { wdAlignTabRight = 2 }
 
-	public enum WdTabLeader { wdTabLeaderSpaces = 0, wdTabLeaderDots = 1, wdTabLeaderDashes = 2 }
+	public enum WdTabLeader { wdTabLeaderDashes = 2 }
 
-	public enum WdCollapseDirection { wdCollapseEnd = 0, wdCollapseStart = 1 }
+	public enum WdCollapseDirection { wdCollapseEnd = 0 }
 
 	public enum WdUnits { wdCharacter = 1 }
 
-	public enum WdParagraphAlignment { wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1, wdAlignParagraphRight = 2, wdAlignParagraphJustify = 3 }
+	public enum WdParagraphAlignment { wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1, wdAlignParagraphRight = 2 }
 
-	public enum WdReplace { wdReplaceNone = 0, wdReplaceOne = 1, wdReplaceAll = 2 }
+	public enum WdReplace { wdReplaceAll = 2 }
 
 	public enum WdColorIndex
 	{
-		wdNoHighlight = 0, wdAuto = 0, wdBlack = 1, wdBlue = 2, wdTurquoise = 3, wdBrightGreen = 4, wdPink = 5, wdRed = 6, wdYellow = 7,
-		wdWhite = 8, wdDarkBlue = 9, wdTeal = 10, wdGreen = 11, wdViolet = 12, wdDarkRed = 13, wdDarkYellow = 14, wdGray50 = 15, wdGray25 = 16
+		wdNoHighlight = 0, wdTurquoise = 3, wdBrightGreen = 4, wdPink = 5, wdRed = 6, wdYellow = 7, wdTeal = 10, wdGray25 = 16
 	}
 
 	public delegate void ApplicationEvents4_DocumentChangeEventHandler();
@@ -77,17 +76,12 @@ namespace Microsoft.Office.Interop.Word
 		int Start { get; set; }
 		int End { get; set; }
 		Range Duplicate { get; }
-		Bookmarks Bookmarks { get; }
 		Find Find { get; }
 		ParagraphFormat ParagraphFormat { get; }
 		WdColorIndex HighlightColorIndex { get; set; }
-		object get_Style();
 		void set_Style(ref object prop);
 		bool InRange(Range Range);
 		void InsertAfter(string Text);
-		void InsertBefore(string Text);
-		void Collapse(ref object Direction);
-		void SetRange(int Start, int End);
 	}
 
 	public interface Selection
@@ -122,7 +116,6 @@ namespace Microsoft.Office.Interop.Word
 
 	public interface Bookmarks : IEnumerable
 	{
-		int Count { get; }
 		Bookmark Add(string Name, ref object Range);
 		bool Exists(string Name);
 		Bookmark Item(ref object Index);
@@ -143,7 +136,7 @@ namespace Microsoft.Office.Interop.Word
 
 	public interface Variable
 	{
-		string Value { get; set; }
+		string Value { get; }
 		void Delete();
 	}
 

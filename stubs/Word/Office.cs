@@ -3,15 +3,14 @@
 // Command bars accept changes from any thread; the host window shows them on its own thread.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace Extensibility
 {
-	public enum ext_ConnectMode { ext_cm_AfterStartup = 0, ext_cm_Startup = 1, ext_cm_External = 2, ext_cm_CommandLine = 3 }
+	public enum ext_ConnectMode { ext_cm_Startup = 1 }
 
-	public enum ext_DisconnectMode { ext_dm_HostShutdown = 0, ext_dm_UserClosed = 1 }
+	public enum ext_DisconnectMode { ext_dm_HostShutdown = 0 }
 
 	public interface IDTExtensibility2
 	{
@@ -41,7 +40,6 @@ namespace Microsoft.Office.Core
 
 	public interface CommandBar
 	{
-		string Name { get; set; }
 		bool Visible { get; set; }
 		CommandBarControls Controls { get; }
 		void Delete();
@@ -97,8 +95,7 @@ namespace Microsoft.Office.Core
 			{
 				lock (Zamek)
 				{
-					CommandBarClass bar = Index is int ? ((int)Index >= 1 && (int)Index <= Lista.Count ? Lista[(int)Index - 1] : null)
-						: Lista.Find(b => string.Equals(b.Name, Index as string, StringComparison.OrdinalIgnoreCase));
+					CommandBarClass bar = Lista.Find(b => string.Equals(b.Name, Index as string, StringComparison.OrdinalIgnoreCase));
 					if (bar == null)
 						throw new ArgumentException("Brak paska poleceń " + Index);
 					return bar;
@@ -110,10 +107,7 @@ namespace Microsoft.Office.Core
 		{
 			lock (Zamek)
 			{
-				string nazwa = Name is string ? (string)Name : "Custom " + (Lista.Count + 1);
-				if (Lista.Exists(b => string.Equals(b.Name, nazwa, StringComparison.OrdinalIgnoreCase)))
-					throw new ArgumentException("Pasek poleceń " + nazwa + " już istnieje");
-				CommandBarClass bar = new CommandBarClass(this, nazwa, false);
+				CommandBarClass bar = new CommandBarClass(this, (string)Name, false);
 				Lista.Add(bar);
 				Zmiana();
 				return bar;
@@ -124,19 +118,18 @@ namespace Microsoft.Office.Core
 	internal class CommandBarClass : CommandBar
 	{
 		private CommandBarsClass paski;
-		private string name;
 		private bool visible;
+		internal readonly string Name;
 		internal readonly bool Kontekstowy;
 
 		internal CommandBarClass(CommandBarsClass paski, string name, bool kontekstowy)
 		{
 			this.paski = paski;
-			this.name = name;
+			Name = name;
 			Kontekstowy = kontekstowy;
 			Controls = new CommandBarControlsClass(null);
 		}
 
-		public string Name { get => name; set { name = value; CommandBarsClass.Zmiana(); } }
 		public bool Visible { get => visible; set { visible = value; CommandBarsClass.Zmiana(); } }
 		public CommandBarControls Controls { get; }
 
@@ -164,8 +157,7 @@ namespace Microsoft.Office.Core
 			{
 				lock (CommandBarsClass.Zamek)
 				{
-					CommandBarControlClass c = Index is int ? ((int)Index >= 1 && (int)Index <= Lista.Count ? Lista[(int)Index - 1] : null)
-						: Lista.Find(k => k.Caption == Index as string);
+					CommandBarControlClass c = Lista.Find(k => k.Caption == Index as string);
 					if (c == null)
 						throw new ArgumentException("Brak polecenia " + Index);
 					return c;
@@ -176,13 +168,13 @@ namespace Microsoft.Office.Core
 		public CommandBarControl Add(object Type, object Id, object Parameter, object Before, object Temporary)
 		{
 			CommandBarControlClass c;
-			if (Convert.ToInt32(Type is Missing ? null : Type) == (int)MsoControlType.msoControlPopup)
+			if ((MsoControlType)Type == MsoControlType.msoControlPopup)
 				c = new CommandBarPopupClass();
 			else
 				c = new CommandBarButtonClass();
 			c.Rodzic = this;
 			lock (CommandBarsClass.Zamek)
-				Lista.Insert(Before is Missing || Before == null ? Lista.Count : Math.Min(Lista.Count, Convert.ToInt32(Before) - 1), c);
+				Lista.Add(c);
 			CommandBarsClass.Zmiana();
 			return c;
 		}

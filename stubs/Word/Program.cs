@@ -201,11 +201,16 @@ namespace WordHost
 		#endregion
 
 		#region zdarzenia Worda
+		/// <summary>As in Word, the event comes before the word is selected: the Selection is the clicked point.</summary>
 		private void tekst_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
-			ZOkna();
+			int p = NaDokument(tekst.Text, tekst.GetCharIndexFromPosition(e.Location));
+			Dok.Zaznaczenie.SetRange(p, p);
 			app.RaiseWindowBeforeDoubleClick();
-			DoOkna();
+			if (tekst.Text == Pokaz)
+				ZOkna();
+			else
+				DoOkna();
 		}
 
 		private void drukuj_Click(object sender, EventArgs e)

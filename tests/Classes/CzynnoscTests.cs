@@ -1,12 +1,21 @@
 using System;
+using System.IO;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
 using Xunit;
 
 namespace AKT3.Tests
 {
-	public class CzynnoscTests
+	public class CzynnoscTests : IDisposable
 	{
+		private readonly Komunikaty komunikaty = new Komunikaty();
+
+		public void Dispose()
+		{
+			komunikaty.Dispose();
+			Assert.Empty(komunikaty.Tytuly);
+		}
+
 		[Fact]
 		public void DeedWithFeesClientsAndKindIsSavedAndLoadedByNumber()
 		{
@@ -68,6 +77,30 @@ namespace AKT3.Tests
 			{
 				Baza.Usun(c.Dane.IdCzynnosci);
 				Baza.Usun(w.Dane.IdCzynnosci);
+			}
+		}
+
+		[Fact]
+		public void AttachmentIsStoredWithItsDeedAndWrittenBack()
+		{
+			string plik = Path.GetTempFileName(), kopia = Path.GetTempFileName();
+			File.WriteAllBytes(plik, new byte[] { 0, 39, 92, 200, 255 });
+			try
+			{
+				new Zalacznik(plik).ZapiszDoBazy(987790);
+				Zalacznik z = new Zalacznik(Convert.ToInt32(Baza.Jeden("SELECT MAX(id_zalacznika) FROM zalacznik WHERE id_czynnosci=987790")));
+				z.ZapiszNaDysku(kopia);
+
+				Assert.Equal(plik, z.Nazwa);
+				Assert.Equal(File.ReadAllBytes(plik), File.ReadAllBytes(kopia));
+				z.UsunZBazy();
+				Assert.Null(Baza.Jeden("SELECT id_zalacznika FROM zalacznik WHERE id_czynnosci=987790"));
+			}
+			finally
+			{
+				DataBaseEx.Query("DELETE FROM zalacznik WHERE id_czynnosci=987790");
+				File.Delete(plik);
+				File.Delete(kopia);
 			}
 		}
 

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using FENLETEC.Classes;
-using FENLETEC.Classes.Configuration;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.DataBase;
 using MySQLDriverCS;
@@ -56,22 +54,18 @@ namespace AKT3.Tests
 		}
 
 		[Fact]
-		public void EdytorIniIsWrittenAndReadBack()
+		public void ServerIsTheOneIpAddressNames()
 		{
-			string ip = EdytorConfiguration.Edytor.Ip;
+			string ip = IpAddress.Ip;
+			Assert.Equal("127.0.0.1", ip);
 			try
 			{
-				EdytorConfiguration.Edytor.Ip = "127.0.0.9";
-				EdytorConfiguration.WriteConfiguration(true);
-				Assert.True(File.Exists(Path.Combine(EdytorConfiguration.SavePath, "edytor.ini")));
-				EdytorConfiguration.Edytor.Ip = "";
-				EdytorConfiguration.ReadConfiguration();
-				Assert.Equal("127.0.0.9", EdytorConfiguration.Edytor.Ip);
+				IpAddress.Ip = "127.0.0.2";
+				Assert.ThrowsAny<Exception>(() => DataBaseEx.Query("SELECT 1"));
 			}
 			finally
 			{
-				EdytorConfiguration.Edytor.Ip = ip;
-				EdytorConfiguration.WriteConfiguration(true);
+				IpAddress.Ip = ip;
 			}
 		}
 	}

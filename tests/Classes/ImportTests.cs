@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using FENLETEC.Classes;
 using FENLETEC.Classes.BasicData;
@@ -13,10 +14,13 @@ namespace AKT3.Tests
 	public class ImportTests : IDisposable
 	{
 		private readonly string katalog = Path.Combine(Path.GetTempPath(), "akt3-stary-" + Guid.NewGuid().ToString("N"));
+		private readonly Komunikaty komunikaty = new Komunikaty();
 
 		public void Dispose()
 		{
+			komunikaty.Dispose();
 			Directory.Delete(katalog, true);
+			Assert.Empty(komunikaty.Tytuly);
 		}
 
 		private static void Tekst(BinaryWriter w, string s)
@@ -132,6 +136,24 @@ namespace AKT3.Tests
 			Assert.Equal(2, dane.Statystyka.Count);
 			Assert.Equal("Jan Maria", ((Osoba)dane.Osoby[0]).Imie.Trim());
 			Assert.Equal(4, dane.Oplaty.Count);
+		}
+
+		[Fact]
+		public void OldDocumentReadsParagraphsPersonsAndFees()
+		{
+			Directory.CreateDirectory(katalog);
+			OldDocument d = new OldDocument();
+			d.ParseOld(BazaTests.StaryAkt(katalog));
+
+			Assert.Equal(new DateTime(2009, 5, 14), d.Data);
+			Assert.Equal(new object[] { 251, 252 }, d.Statystyka.ToArray());
+			Assert.Equal(new[] { RodzajAkapituEnum.Text, RodzajAkapituEnum.Data, RodzajAkapituEnum.Osoba, RodzajAkapituEnum.Paragraf, RodzajAkapituEnum.Oplata, RodzajAkapituEnum.Oplata, RodzajAkapituEnum.Oplata }, d.Akapity.Select(a => a.Typ).ToArray());
+			Assert.Equal("UMOWA DAROWIZNY", d.Akapity[0].Text);
+			Assert.Equal("Anna ZIELIŃSKA", ((AkapitOsoba)d.Akapity[2]).TextNaglowka);
+			Assert.Equal("zam. w Łodzi", d.Akapity[2].Text);
+			Assert.True(d.Akapity[3].DoRep);
+			Assert.Equal(RodzajOplatyType.PodatekVAT, ((AkapitOplata)d.Akapity[5]).Rodzaj);
+			Assert.Equal(66m, ((AkapitOplata)d.Akapity[5]).Kwota);
 		}
 	}
 }

@@ -6,8 +6,16 @@ using Xunit;
 
 namespace AKT3.Tests
 {
-	public class KlienciTests
+	public class KlienciTests : IDisposable
 	{
+		private readonly Komunikaty komunikaty = new Komunikaty();
+
+		public void Dispose()
+		{
+			komunikaty.Dispose();
+			Assert.Empty(komunikaty.Tytuly);
+		}
+
 		[Fact]
 		public void LiveClientListIsSavedAndReadBack()
 		{

@@ -4,8 +4,16 @@ using Xunit;
 
 namespace AKT3.Tests
 {
-	public class KursEuroTests
+	public class KursEuroTests : IDisposable
 	{
+		private readonly Komunikaty komunikaty = new Komunikaty();
+
+		public void Dispose()
+		{
+			komunikaty.Dispose();
+			Assert.Empty(komunikaty.Tytuly);
+		}
+
 		[Fact]
 		public void RateOfTheDayIsTheValueNotTheTableNumber()
 		{

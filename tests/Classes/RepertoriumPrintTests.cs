@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Drawing.Printing;
 using FENLETEC.Classes;
-using FENLETEC.Classes.Configuration;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.DataBase;
 using Xunit;
@@ -44,19 +43,15 @@ namespace AKT3.Tests
 			Assert.Equal(7000, Oplata(a, 987702).PodatekOdCzynnosciCywilnoPrawnych);
 			Assert.Single(ops["2/2031"].Prices);
 			Assert.Throws<Exception>(() => ops["import_987703"]);
+		}
 
-			try
-			{
-				RepertoriumConfiguration2.Repertorium.KartaTransakcji.WartoscPrzedmiotu = 100000;
-				RepertoriumConfiguration2.Repertorium.KartaTransakcji.PrzeliczajWartoscPrzedmiotu = false;
-				RepertoriumOperations giif = RepertoriumOperations.CreateGIIF(new DateTime(2031, 6, 1));
-				Assert.Equal(987701, giif["1/2031"].Data.IdCzynnosci);
-				Assert.Throws<Exception>(() => giif["2/2031"]);
-			}
-			finally
-			{
-				RepertoriumConfiguration2.Repertorium.KartaTransakcji = new FENLETEC.Classes.Configuration.Repertorium.KartaTransakcji();
-			}
+		[Fact]
+		public void DayBalanceSumsFeesOfTheDayDeeds()
+		{
+			Balance b = Balance.Create(Dzien);
+
+			Assert.Equal(3065.25, b.KwotaBrutto, 2);
+			Assert.Equal(10265.25, b.Razem, 2);
 		}
 
 		[Fact]

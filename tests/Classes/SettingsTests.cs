@@ -11,6 +11,26 @@ namespace AKT3.Tests
 	public class SettingsTests
 	{
 		[Fact]
+		public void EdytorIniIsWrittenAndReadBack()
+		{
+			string ip = EdytorConfiguration.Edytor.Ip;
+			try
+			{
+				EdytorConfiguration.Edytor.Ip = "127.0.0.9";
+				EdytorConfiguration.WriteConfiguration(true);
+				Assert.True(File.Exists(Path.Combine(EdytorConfiguration.SavePath, "edytor.ini")));
+				EdytorConfiguration.Edytor.Ip = "";
+				EdytorConfiguration.ReadConfiguration();
+				Assert.Equal("127.0.0.9", EdytorConfiguration.Edytor.Ip);
+			}
+			finally
+			{
+				EdytorConfiguration.Edytor.Ip = ip;
+				EdytorConfiguration.WriteConfiguration(true);
+			}
+		}
+
+		[Fact]
 		public void RepIniIsWrittenAndReadBack()
 		{
 			try

@@ -186,6 +186,40 @@ namespace AKT3.Tests
 		}
 
 		[Fact]
+		public void DayFolderOfOldEditorIsListedAsWaitingImportAndConfirmed()
+		{
+			string katalog = Path.Combine(Path.GetTempPath(), "akt3-kontrolki-" + Guid.NewGuid().ToString("N"));
+			string dzien = FENLETEC.Classes.Convertions.DateMToR(Baza.Jeden("SELECT data_repertorium FROM Ostatnie_id")).ToString("yyyyMMdd");
+			Directory.CreateDirectory(Path.Combine(katalog, dzien));
+			File.Move(Akt(), Path.Combine(katalog, dzien, "darowizna.not"));
+			string sciezka = FENLETEC.Classes.Configuration.RepertoriumConfiguration.OldEdytorPath;
+			FENLETEC.Classes.Configuration.RepertoriumConfiguration.OldEdytorPath = katalog;
+			ImportUserControl import = new ImportUserControl();
+			try
+			{
+				using (Form okno = Kontrolki.Pokaz(import))
+				{
+					string numer = Baza.Jeden("SELECT numer_repertorium FROM Czynnosc WHERE status='OCZEKUJACY' AND tytul='Umowa darowizny'");
+					Kontrolki.Znajdz<ListView>(import, "importyListView").Items.Cast<ListViewItem>().Single(i => i.Text == numer).Selected = true;
+					Button potwierdz = Kontrolki.Znajdz<Button>(import, "PotwierdzButton");
+					potwierdz.PerformClick();
+
+					Assert.Equal("Umowa darowizny", import.selectedOperation.Data.Tytul);
+					Assert.Equal(DialogResult.OK, okno.DialogResult);
+					Assert.True(potwierdz.Bottom <= import.Height);
+				}
+			}
+			finally
+			{
+				FENLETEC.Classes.Configuration.RepertoriumConfiguration.OldEdytorPath = sciezka;
+				string id = Baza.Jeden("SELECT id_czynnosci FROM Czynnosc WHERE status='OCZEKUJACY' AND tytul='Umowa darowizny'");
+				if (id != null)
+					Baza.Usun(Convert.ToInt64(id));
+				Directory.Delete(katalog, true);
+			}
+		}
+
+		[Fact]
 		public void RegistrationRefusesTheKeyAndNeverReturnsOk()
 		{
 			using (KeyTest okno = new KeyTest())

@@ -107,6 +107,7 @@ namespace AKT3.Tests
 			PriceRow nowy = Kontrolki.Wiersze(grupa)[1];
 			nowy.OplataSkarbowaControl.Value = 30;
 			Assert.Equal(2, oplaty.Lines);
+			Assert.True(nowy.Bottom <= oplaty.Height);
 			Assert.Equal("2", Baza.Jeden("SELECT COUNT(*) FROM Oplata WHERE id_czynnosci=8803"));
 			Assert.Equal(91, suma.Razem.Value, 6);
 

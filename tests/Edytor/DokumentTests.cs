@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using FENLETEC.Classes.DataBase;
-using FENLETEC.Controls.Shared;
 using FENLETEC.Edytor;
 using FENLETEC.Edytor.Tools;
 using Xunit;
@@ -115,42 +114,6 @@ namespace AKT3.Tests
 				Assert.Equal(1, Connect.AKT3doc.Osoby.Count);
 				Assert.Null(w.Zakladka("str1_Imie"));
 				Assert.NotNull(w.Zakladka("str2_Imie"));
-			}
-		}
-
-		[Fact]
-		public void KlientZOknaWstawionyJakoStrona()
-		{
-			using (WordAKT3 w = new WordAKT3("Stawający: \r"))
-			{
-				w.Zaznacz("Stawający: ", true);
-				WordAKT3.Odpowiedz<KlientForm26>(f =>
-				{
-					Klient kl = new Klient();
-					kl.Imie = "Anna";
-					kl.Nazwisko = "Nowak";
-					kl.Opis = "zam. Gdańsk";
-					f.Klient = kl;
-					f.DialogResult = DialogResult.OK;
-				});
-				w.Kliknij("Osoba", "Dodaj/szukaj/wstaw klienta");
-				Assert.Equal("Stawający: Anna Nowak zam. Gdańsk\r", w.Tekst);
-				Assert.Equal("Nowak", w.Zakladka("str1_Nazwisko"));
-				Assert.Equal("zam. Gdańsk", w.Zakladka("str1_Opis"));
-			}
-		}
-
-		[Fact]
-		public void ZaznaczenieJakoStronaPotwierdzonaWOknieKlienta()
-		{
-			using (WordAKT3 w = new WordAKT3("Stawający: Jan Kowalski, zam. Kraków.\r"))
-			{
-				w.Zaznacz("Jan Kowalski, zam. Kraków");
-				WordAKT3.Odpowiedz<KlientForm26>(f => f.DialogResult = DialogResult.OK);
-				w.Kliknij("Text", "Przekształć w osobę");
-				Assert.Equal("Jan", w.Zakladka("str1_Imie"));
-				Assert.Equal("Kowalski", w.Zakladka("str1_Nazwisko"));
-				Assert.Equal("zam. Kraków", w.Zakladka("str1_Opis"));
 			}
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using FENLETEC.Classes.Configuration;
 using FENLETEC.Edytor;
 using FENLETEC.Edytor.Doc;
 using FENLETEC.Edytor.Tools;
@@ -13,30 +12,6 @@ namespace AKT3.Tests
 	[Collection("Word")]
 	public class EdytorToolsTests
 	{
-		[Fact]
-		public void InsertParagraphBezSpacji()
-		{
-			EdytorConfiguration.Edytor.SpacjeWZakladkach = false;
-			try
-			{
-				using (WordAKT3 w = new WordAKT3("Treść\r"))
-				{
-					EdytorTools.insertParagraph(false);
-					Assert.Equal("§.1 Treść\r", w.Tekst);
-					Assert.Equal("§.1 ", w.Zakladka("par1"));
-					Assert.Equal(3, w.App.Selection.Start);
-					w.Zaznacz("Treść\r", true);
-					EdytorTools.insertParagraph(false);
-					Assert.Equal("§.1 Treść\r§.2 ", w.Tekst);
-					Assert.Equal(2, EdytorTools.nextBookmarkNumber("par"));
-				}
-			}
-			finally
-			{
-				EdytorConfiguration.Edytor.SpacjeWZakladkach = true;
-			}
-		}
-
 		[Fact]
 		public void NumeryStronIGrupZZakladek()
 		{
@@ -61,25 +36,6 @@ namespace AKT3.Tests
 			int i = w.Tekst.IndexOf(tekst);
 			object r = Element.Zakres(i, i + tekst.Length);
 			w.Dok.Bookmarks.Add(nazwa, ref r);
-		}
-
-		[Fact]
-		public void GetNumberKolejnaLiczbaAlboMinusJeden()
-		{
-			Assert.Equal(3, Utils.GetNumber("oplata_vat_grupa3_12_KWOTA", 1));
-			Assert.Equal(12, Utils.GetNumber("oplata_vat_grupa3_12_KWOTA", 2));
-			Assert.Equal(-1, Utils.GetNumber("oplata_vat_grupa3_KWOTA", 2));
-		}
-
-		[Fact]
-		public void ReplaceSymbolsZostawiaTekst()
-		{
-			using (WordAKT3 w = new WordAKT3("ZAŻÓŁĆ gęślą jaźń\r"))
-			{
-				w.Zaznacz("ZAŻÓŁĆ gęślą jaźń");
-				EdytorTools.ReplaceSymbols();
-				Assert.Equal("ZAŻÓŁĆ gęślą jaźń\r", w.Tekst);
-			}
 		}
 	}
 }

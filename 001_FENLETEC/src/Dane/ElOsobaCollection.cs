@@ -10,11 +10,6 @@ namespace FENLETEC.Edytor.Doc
 	/// </summary>
 	public class ElOsobaCollection : CollectionBase
 	{
-		public ElOsoba this[int index]
-		{
-			get { return (ElOsoba)InnerList[index]; }
-		}
-
 		/// <summary>
 		/// Dodaje osobę z kolejnym numerem zakładek str&lt;N&gt;.
 		/// </summary>

@@ -21,7 +21,7 @@ namespace FENLETEC.Edytor.Slowniczek
 		public SlowniczekForm()
 		{
 			InitializeComponent();
-			teksty = DataBaseEx.QueryDs("SELECT id_slowniczka, nazwa, tekst FROM slowniczek ORDER BY nazwa").Tables[0];
+			teksty = DataBaseEx.QueryDs("SELECT nazwa, tekst FROM slowniczek ORDER BY nazwa").Tables[0];
 			foreach (DataRow row in teksty.Rows)
 			{
 				tekstyListView.Items.Add(new ListViewItem(new string[] { row["nazwa"].ToString(), row["tekst"].ToString() }));

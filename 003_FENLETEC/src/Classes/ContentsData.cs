@@ -14,9 +14,6 @@ namespace FENLETEC.Classes
 		{
 			get
 			{
-				if(index < 0 || index >= widths.Count)
-					throw new Exception("Brak elementu o indeksie " + index);
-
 				return (int)widths[index];
 			}
 			set

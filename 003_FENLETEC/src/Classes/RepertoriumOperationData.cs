@@ -23,11 +23,6 @@ namespace FENLETEC.Classes
 		/// </summary>
 		public sealed class PriceDataCollection : CollectionBase
 		{
-			public PriceData this[int index]
-			{
-				get { return (PriceData)InnerList[index]; }
-			}
-
 			public int Add(PriceData price)
 			{
 				return List.Add(price);

@@ -390,7 +390,7 @@ namespace FENLETEC.Controls
 			this.Controls.Add(this.AnulujButton);
 			this.Controls.Add(this.PotwierdzButton);
 			this.Name = "ImportUserControl";
-			this.Size = new System.Drawing.Size(776, 405);
+			this.Size = new System.Drawing.Size(776, 432);
 			this.Load += new System.EventHandler(this.ImportUserControl_Load);
 			this.zalacznikiGroupBox.ResumeLayout(false);
 			this.importyGroupBox.ResumeLayout(false);

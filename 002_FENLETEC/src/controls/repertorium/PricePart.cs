@@ -24,6 +24,7 @@ namespace FENLETEC.Controls.Repertorium
 		private System.ComponentModel.Container components = null;
 
 		public event PriceChangedEventHandler PriceChanged;
+		public event EventHandler LinesNotification;
 
 		#region Properties
 
@@ -90,6 +91,8 @@ namespace FENLETEC.Controls.Repertorium
 			for (int i = 0; i < rows.Count; i++)
 				((PriceRow)rows[i]).Location = new Point(0, i * wysokoscWiersza);
 			ResumeLayout();
+			if (LinesNotification != null)
+				LinesNotification(this, EventArgs.Empty);
 		}
 
 		public void Save()

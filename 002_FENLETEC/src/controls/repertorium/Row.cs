@@ -98,6 +98,7 @@ namespace FENLETEC.Controls.Repertorium
 			price.Rodzina = rodzina;
 			this.data.LinesNotification += RepertoriumRow_LinesNotification;
 			price.PriceChanged += RepertoriumRow_PriceChanged;
+			price.LinesNotification += RepertoriumRow_LinesNotification;
 			final.LinesNotification += RepertoriumRow_LinesNotification;
 			this.data.FillData(data);
 			foreach (PriceData d in data.Prices)

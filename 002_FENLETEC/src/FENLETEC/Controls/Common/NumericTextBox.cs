@@ -16,7 +16,6 @@ namespace FENLETEC.Controls.Common
 
 		public bool In
 		{
-			get { return wejscie; }
 			set { wejscie = value; }
 		}
 

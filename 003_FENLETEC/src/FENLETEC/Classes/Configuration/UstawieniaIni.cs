@@ -91,7 +91,7 @@ namespace FENLETEC.Classes.Configuration
 
 		public static void UsunZBazy(string id)
 		{
-			DataBaseEx.Query("DELETE FROM ustawienia WHERE id_ustawien='" + id.Replace("\\", "\\\\").Replace("'", "\\'") + "'");
+			DataBaseEx.Query("DELETE FROM ustawienia WHERE id_ustawien='" + id + "'");
 		}
 
 		// Lista zestawów: id, nazwa, twórca, czas stworzenia
