@@ -831,7 +831,7 @@ namespace FENLETEC.Edytor.Oplaty
 			}
 		}
 
-		private string PobierzTyp(RodzajOplaty rodzaj)
+		internal static string PobierzTyp(RodzajOplaty rodzaj)
 		{
 			switch (rodzaj)
 			{
