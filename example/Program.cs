@@ -42,15 +42,16 @@ namespace FENLETEC.Przyklad
 					Application.Run(Uslugodawca(parametr == null ? FENLETEC.Classes.DataBase.Uslugodawca.Create() : FENLETEC.Classes.DataBase.Uslugodawca.Create(Convert.ToInt64(parametr))));
 					break;
 				case "ustawienia":
-					if (!System.IO.File.Exists(System.IO.Path.Combine(RepertoriumConfiguration2.SavePath, "rep.ini")))
-						RepertoriumConfiguration2.WriteConfiguration(true);
 					Application.Run(Okno("Ustawienia", new UstawieniaLoader()));
 					break;
 				case "import":
 					ImportUserControl import = new ImportUserControl();
 					Form importForm = Okno("Import z edytora AKT", import);
 					if (importForm.ShowDialog() == DialogResult.OK && import.selectedOperation != null)
+					{
+						import.ZapiszZalaczniki((int)import.selectedOperation.Data.IdCzynnosci);
 						Console.WriteLine("Wybrana czynność: " + import.selectedOperation.Data.IdCzynnosci);
+					}
 					break;
 				case "lista":
 					ListAndViewPanel lista = new ListAndViewPanel(ListAndViewPanel.ListType.NameAndDate);

@@ -115,6 +115,9 @@ namespace AKT3.Tests
 				ClientDataCollection klienci = new ClientDataCollection();
 				ClientData k = new ClientData();
 				k.Nazwa = "Spółka Indeksowa";
+				k.Adres = "Łódź, Długa 1";
+				k.Obywatelstwo = "polskie";
+				k.NIP = "7251234567";
 				klienci.Add(k);
 				OperationClientBinding.SetOperationClients(klienci, c.Dane.IdCzynnosci);
 
@@ -124,6 +127,8 @@ namespace AKT3.Tests
 				Assert.Equal("Spółka Indeksowa", indeks[0].Klient);
 				Assert.Equal("Umowa indeksu", indeks[0].Title);
 				Assert.Equal(c.Dane.NumerRepertorium.ToString(true), indeks[0].Number);
+				Assert.Equal("Łódź, Długa 1|polskie|7251234567|", Baza.Jeden("SELECT CONCAT(adres, '|', obywatelstwo, '|', nip, '|', pesel) FROM Klient_archiwum " +
+					"INNER JOIN Powiazanie_czynnosc_klient USING(id_klienta) WHERE id_czynnosci=" + c.Dane.IdCzynnosci));
 			}
 			finally
 			{

@@ -189,9 +189,10 @@ namespace AKT3.Tests
 		public void DayFolderOfOldEditorIsListedAsWaitingImportAndConfirmed()
 		{
 			string katalog = Path.Combine(Path.GetTempPath(), "akt3-kontrolki-" + Guid.NewGuid().ToString("N"));
-			string dzien = FENLETEC.Classes.Convertions.DateMToR(Baza.Jeden("SELECT data_repertorium FROM Ostatnie_id")).ToString("yyyyMMdd");
-			Directory.CreateDirectory(Path.Combine(katalog, dzien));
-			File.Move(Akt(), Path.Combine(katalog, dzien, "darowizna.not"));
+			// another day than the one imported on open, picked in the date field
+			DateTime dzien = FENLETEC.Classes.Convertions.DateMToR(Baza.Jeden("SELECT data_repertorium FROM Ostatnie_id")).AddDays(-1);
+			Directory.CreateDirectory(Path.Combine(katalog, dzien.ToString("yyyyMMdd")));
+			File.Move(Akt(), Path.Combine(katalog, dzien.ToString("yyyyMMdd"), "darowizna.not"));
 			string sciezka = FENLETEC.Classes.Configuration.RepertoriumConfiguration.OldEdytorPath;
 			FENLETEC.Classes.Configuration.RepertoriumConfiguration.OldEdytorPath = katalog;
 			ImportUserControl import = new ImportUserControl();
@@ -199,8 +200,10 @@ namespace AKT3.Tests
 			{
 				using (Form okno = Kontrolki.Pokaz(import))
 				{
+					Kontrolki.Znajdz<DateTimePicker>(import, "dateTimePicker1").Value = dzien;
 					string numer = Baza.Jeden("SELECT numer_repertorium FROM Czynnosc WHERE status='OCZEKUJACY' AND tytul='Umowa darowizny'");
 					Kontrolki.Znajdz<ListView>(import, "importyListView").Items.Cast<ListViewItem>().Single(i => i.Text == numer).Selected = true;
+					Assert.StartsWith("KOWALSKI", Kontrolki.Znajdz<RichTextBox>(import, "trescRTB").Text);
 					Button potwierdz = Kontrolki.Znajdz<Button>(import, "PotwierdzButton");
 					potwierdz.PerformClick();
 

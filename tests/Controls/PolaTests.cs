@@ -167,8 +167,6 @@ namespace AKT3.Tests
 		[Fact]
 		public void SettingsProfileIsSavedListedAndDeleted()
 		{
-			if (!File.Exists(Path.Combine(RepertoriumConfiguration2.SavePath, "rep.ini")))
-				RepertoriumConfiguration2.WriteConfiguration(true);
 			UstawieniaLoader profile = new UstawieniaLoader();
 			using (Kontrolki.Pokaz(profile))
 			{

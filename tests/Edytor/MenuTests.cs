@@ -93,7 +93,6 @@ namespace AKT3.Tests
 		[Fact]
 		public void KonfiguracjaIP()
 		{
-			EdytorConfiguration.WriteConfiguration(true);
 			using (WordAKT3 w = new WordAKT3("Akt\r", false))
 			{
 				WordAKT3.Odpowiedz<IPForm>(f =>

@@ -345,7 +345,10 @@ namespace FENLETEC.Classes
 
 				if(unique)
 				{
-					DataBaseEx.Query("INSERT INTO Klient_archiwum VALUES ('" + temp +
+					DataBaseEx.Query("INSERT INTO Klient_archiwum (id_klienta, typ, imie, nazwisko, nazwa, ulica, numer_domu, numer_lokalu, " +
+										"kod_pocztowy, miejscowosc, kraj, adres, obywatelstwo, mail, rodzaj, tel, fax, nip, pesel, regon, " +
+										"rodzaj_dokumentu_tozsamosci, numer_dokumentu_tozsamosci, numer_konta, numer_rejestru_sadowego, " +
+										"numer_swift, opis, dodatkowe_informacje, komentarz) VALUES ('" + temp +
 										"','" + Escape(typ) +
 										"','" + Escape(imie) +
 										"','" + Escape(nazwisko) +

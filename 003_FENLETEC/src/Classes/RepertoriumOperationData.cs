@@ -47,9 +47,25 @@ namespace FENLETEC.Classes
 			get { return prices; }
 		}
 
+		/// <summary>
+		/// Strony czynności (Powiazanie_czynnosc_klient -> Klient_archiwum), czytane przy pierwszym użyciu
+		/// </summary>
 		public ClientDataCollection Clients
 		{
-			get { return clients; }
+			get
+			{
+				if(clients == null)
+				{
+					clients = new ClientDataCollection();
+					MySQLDriverCS.MySQLDataReader reader = FENLETEC.Classes.DataBase.DataBaseEx.Query("SELECT Klient_archiwum.*, Klient_archiwum.adres " +
+						"FROM Powiazanie_czynnosc_klient INNER JOIN Klient_archiwum ON Powiazanie_czynnosc_klient.id_klienta=Klient_archiwum.id_klienta " +
+						"WHERE id_czynnosci='" + data.IdCzynnosci + "' ORDER BY id_powiazania");
+					while(reader.Read())
+						clients.Add(ClientData.Create(reader));
+					reader.Close();
+				}
+				return clients;
+			}
 		}
 
 		public PrintType Type
@@ -63,7 +79,6 @@ namespace FENLETEC.Classes
 		{
 			data	= new OperationData();
 			prices	= new PriceDataCollection();
-			clients	= new ClientDataCollection();
 			type	= PrintType.Repertorium;
 		}
 

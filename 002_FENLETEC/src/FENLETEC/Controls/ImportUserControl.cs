@@ -535,6 +535,7 @@ namespace FENLETEC.Controls
 			else
 			{
 				dateTimePicker1.Value = ostId.DataRepertorium;
+				dateTimePicker1.ValueChanged += new System.EventHandler(this.dateTimePicker1_CloseUp);
 
 				try
 				{
