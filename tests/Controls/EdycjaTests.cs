@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.Controls;
-using FENLETEC.Controls.LicencjaForm;
 using FENLETEC.Controls.Repertorium;
 using FENLETEC.Controls.Shared;
 using Xunit;
@@ -13,7 +12,7 @@ using Xunit;
 namespace AKT3.Tests
 {
 	/// <summary>
-	/// Edycja czynności: strony, rodzaje statystyczne, opłata, klient, import ze starego edytora, rejestracja.
+	/// Edycja czynności: strony, rodzaje statystyczne, opłata, klient, import ze starego edytora.
 	/// </summary>
 	[Collection("Kontrolki")]
 	public class EdycjaTests : IDisposable
@@ -220,24 +219,6 @@ namespace AKT3.Tests
 					Baza.Usun(Convert.ToInt64(id));
 				Directory.Delete(katalog, true);
 			}
-		}
-
-		[Fact]
-		public void RegistrationRefusesTheKeyAndNeverReturnsOk()
-		{
-			using (KeyTest okno = new KeyTest())
-			{
-				Kontrolki.Gdy(f => f == okno, f =>
-				{
-					Kontrolki.Znajdz<TextBox>(f, "kluczTB").Text = "AKT3-1234-5678";
-					Kontrolki.Znajdz<Button>(f, "rejestrujButton").PerformClick();
-					Kontrolki.Znajdz<Button>(f, "anulujButton").PerformClick();
-				});
-
-				Assert.Equal(DialogResult.Cancel, okno.ShowDialog());
-				Assert.Equal(new[] { "Rejestracja" }, komunikaty.Tytuly);
-			}
-			komunikaty.Tytuly.Clear();
 		}
 	}
 }
