@@ -118,7 +118,9 @@ namespace FENLETEC.Edytor.Repertorium
 
 				Queries qq = new Queries();
 				qq.Add("SET @a=0");
-				qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + nazwa.Replace("\\", "\\\\").Replace("'", "\\'") + "\\_%'");
+				string lit = nazwa.Replace("\\", "\\\\").Replace("'", "\\'");
+				string wzor = nazwa.Replace("\\", "\\\\\\\\").Replace("'", "\\'").Replace("%", "\\%").Replace("_", "\\_");
+				qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + wzor + "\\_%' AND SUBSTRING(numer_repertorium, CHAR_LENGTH('" + lit + "') + 2) REGEXP '^[0-9]+$'");
 				qq.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
 				qq.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
 				qq.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");
