@@ -1289,7 +1289,10 @@ namespace FENLETEC.Edytor.Oplaty
 						dodatek = new decimal(tmp) * subjectValue;
 						dodatek = this.RoundUp(dodatek);
 						this.kwotaTextBox.Value = Convert.ToDouble(dodatek);
-						this.mStawka = Convert.ToDouble(this.innaPCCT.Text);
+						if (EdytorTools.ValidateTextBoxContent(this.innaPCCT.Text))
+						{
+							this.mStawka = Convert.ToDouble(this.innaPCCT.Text);
+						}
 					}
 					else
 					{
