@@ -501,7 +501,8 @@ namespace FENLETEC.Edytor.Oplaty {
 				MessageBox.Show("Brak zdefiniowanych opłat", "Uwaga", MessageBoxButtons.OK);
 				return;
 			}
-			this.WstawGrupeDoBazy(nazwaTextBox.Text);
+			if (!this.WstawGrupeDoBazy(nazwaTextBox.Text))
+				return;
 			this.PobierzZBazyNazwyGrup();
 			oplatyListView.Items.Clear();
 			this.OdswiezOplatyListView();
