@@ -14,6 +14,11 @@ namespace FENLETEC.Controls.Shared
         {
             get
             {
+                if (!initialized)
+                {
+                    Initialize();
+                    initialized = true;
+                }
                 rodzaje.Clear();
                 if (statystykaGl > -1)
                 {
@@ -44,6 +49,7 @@ namespace FENLETEC.Controls.Shared
                 rodzaje = value;
                 statystykiInne = new List<int>();
                 statystykiInne.Clear();
+                statystykaGl = -1;
                 foreach (Rodzaj rodz in rodzaje)
                 {
                     if (rodz.CzyNadrzedny)
