@@ -105,6 +105,9 @@ namespace FENLETEC.Controls.Common
 						else
 							currentWidth += wordWidth;
 					}
+
+					if(currentWidth!=0)
+						lines++;
 				}
 			}
 			return lines;
@@ -138,6 +141,8 @@ namespace FENLETEC.Controls.Common
 					lines+=(int)Math.Ceiling((double)singleLine/(double)changedWidth);
 				}
 			}
+
+			g.Dispose();
 
 			if(lines==0)
 				return 1;
@@ -264,6 +269,8 @@ namespace FENLETEC.Controls.Common
 				if(linesNotification!=null)
 					linesNotification(this,null);
 			}
+
+			base.OnTextChanged(e);
 		}
 
 		/// <summary>
