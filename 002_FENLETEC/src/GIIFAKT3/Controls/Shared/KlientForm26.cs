@@ -1024,6 +1024,7 @@ namespace FENLETEC.Controls.Shared
                     }
                     this.daneKlientaRTB.Text = str;
                 }
+                reader.Close();
             }
         }
 
@@ -1182,7 +1183,10 @@ namespace FENLETEC.Controls.Shared
             this.klient.Kraj = this.krajT.Text;
             this.klient.Obywatelstwo = this.obywatelstwoT.Text;
             this.klient.Mail = this.mailT.Text;
-            this.klient.Rodzaj = Convert.ToInt32(this.rodzajDS.Tables[0].Rows[this.rodzajKlientaT.SelectedIndex]["id_rodzaju"].ToString());
+            if (this.rodzajKlientaT.SelectedIndex >= 0)
+            {
+                this.klient.Rodzaj = Convert.ToInt32(this.rodzajDS.Tables[0].Rows[this.rodzajKlientaT.SelectedIndex]["id_rodzaju"].ToString());
+            }
             this.klient.Tel = this.telT.Text;
             this.klient.Fax = this.faxT.Text;
             this.klient.NIP = this.nipT.Text;
