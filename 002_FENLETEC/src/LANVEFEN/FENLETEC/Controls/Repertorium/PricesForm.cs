@@ -536,6 +536,7 @@ namespace FENLETEC.Controls.Repertorium
 			}
 			catch(Exception ex)
 			{
+				urzad = new ListaKlientow();
 				MessageBox.Show("Wystąpił błąd:\n\n" + ex.Message + "\n\nNie można odczytać\tdanych o urzędach skarbowych.",
 					"Błąd odczytu danych klienta",MessageBoxButtons.OK,MessageBoxIcon.Error);											
 			}
