@@ -11,7 +11,7 @@ namespace FENLETEC.Controls {
 		public int Value {
 			get { 
 				try {
-					return Convert.ToInt32(Text);
+					return Convert.ToInt32(Convert.ToDecimal(Text.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
 				}
 				catch {
 					return 0;
