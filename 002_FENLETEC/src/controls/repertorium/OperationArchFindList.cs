@@ -101,7 +101,7 @@ namespace FENLETEC.Controls.Repertorium {
 
       query = "SELECT * FROM czynnosc LIMIT 0,100"; 
       ds = DataBase.DataBase.QueryDs(query, RepertoriumConfiguration.IP, "fenletec", "db_user", "db_password");
-      list.Scrollable=false;
+      list.Scrollable=true;
       list.BeginUpdate();
       list.View = View.Details;
       list.HeaderStyle = ColumnHeaderStyle.Nonclickable;
