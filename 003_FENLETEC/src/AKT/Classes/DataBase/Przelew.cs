@@ -98,13 +98,19 @@ namespace FENLETEC.Classes.DataBase
             try
             {
                 reader = DataBaseEx.Query("SELECT id_przelewu, typ, nazwa, k00, k01, k02, k03, k04, k05, k06, k07, k08, k09, k10, k11, k12, k13, k14, k15, k16, k17, k18, k19, k20 FROM przelew ORDER BY id_przelewu DESC LIMIT 1");
-                if (reader.Read())
+                try
                 {
-                    r =  Create(reader);
+                    if (reader.Read())
+                    {
+                        r =  Create(reader);
+                    }
+                    else
+                        return null;
                 }
-                else
-                    return null;
-                reader.Close();
+                finally
+                {
+                    reader.Close();
+                }
             }
             catch (Exception e)
             {
