@@ -91,6 +91,7 @@ namespace FENLETEC.Classes.DataBase
                 if (reader.Read())
                 {
                     r = Create(reader);
+                    reader.Close();
                 }
                 else
                 {
