@@ -76,6 +76,8 @@ namespace FENLETEC.Classes.Configuration
 					reader.Close();
 					loaded = true;
 				}
+				else
+					loaded = true;
 			}
 			catch(Exception ex)
 			{
