@@ -10,7 +10,7 @@ namespace AKT3.Tests
 		[Fact]
 		public void DeedKindIsFoundByItsStatisticsNumber()
 		{
-			DataBaseEx.Query("INSERT INTO Rodzaj VALUES ('', 242, 'Darowizna testowa', 2)");
+			DataBaseEx.Query("INSERT INTO Rodzaj VALUES ('', 242, 'Darowizna testowa', 2), ('', 241, 'Partia testowa', 3)");
 			try
 			{
 				ListaDostepnychRodzajow lista = ListaDostepnychRodzajow.Create();
@@ -19,11 +19,12 @@ namespace AKT3.Tests
 				Assert.Equal("Darowizna testowa", rodzaj.Nazwa);
 				Assert.Equal(StatusRodzaju.Typ.SPECJALNY, rodzaj.Status);
 				Assert.False(rodzaj.CzyNadrzedny);
+				Assert.Equal(StatusRodzaju.Typ.PARTIA_SAMOCHODOW, lista.Get(241).Status);
 				Assert.ThrowsAny<Exception>(() => lista.Get(-242));
 			}
 			finally
 			{
-				DataBaseEx.Query("DELETE FROM Rodzaj WHERE numer=242");
+				DataBaseEx.Query("DELETE FROM Rodzaj WHERE numer IN (241, 242)");
 			}
 		}
 	}

@@ -33,6 +33,7 @@ namespace FENLETEC.Classes.BasicData
 				case "NIEAKTYWNY":	return Typ.NIEAKTYWNY;
 				case "AKTYWNY":		return Typ.AKTYWNY;
 				case "SPECJALNY":	return Typ.SPECJALNY;
+				case "PARTIA_SAMOCHODOW":	return Typ.PARTIA_SAMOCHODOW;
 				default:			throw new Exception("StatusRodzaju: Status '"+status+"' nie jest dostępny");
 			}
 		}
@@ -50,6 +51,7 @@ namespace FENLETEC.Classes.BasicData
 				case 0:		return Typ.NIEAKTYWNY;
 				case 1:		return Typ.AKTYWNY;
 				case 2:		return Typ.SPECJALNY;
+				case 3:		return Typ.PARTIA_SAMOCHODOW;
 				default:	throw new Exception("StatusRodzaju: Status '"+status.ToString()+"' nie jest dostępny");
 			}
 		}
