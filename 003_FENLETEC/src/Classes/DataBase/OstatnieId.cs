@@ -335,7 +335,7 @@ namespace FENLETEC.Classes.DataBase
             {
                 if (!this.locked)
                 {
-                    DataBaseEx.Query(new string[] { "LOCK TABLES Ostatnie_id WRITE", "LOCK TABLES Ostatnie_id READ" });
+                    DataBaseEx.Query(new string[] { "LOCK TABLES Ostatnie_id WRITE" });
                     this.locked = true;
                 }
             }
