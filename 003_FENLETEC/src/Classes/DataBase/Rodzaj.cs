@@ -163,6 +163,11 @@ namespace FENLETEC.Classes.DataBase
 
 		public static bool operator == (Rodzaj a, Rodzaj b)
 		{
+			if((object)a == null || (object)b == null)
+			{
+				return (object)a == (object)b;
+			}
+
 			try
 			{
 				return a.Equals(b);
