@@ -409,6 +409,7 @@ namespace FENLETEC.Classes
 			}
 			catch(Exception e)
 			{
+				this.UnlockTable();
 				throw e;
 			}
 		}
@@ -439,6 +440,7 @@ namespace FENLETEC.Classes
 			}
 			catch(Exception e)
 			{
+				this.UnlockTable();
 				throw e;
 			}
 		}
