@@ -326,6 +326,8 @@ namespace FENLETEC.Classes.DataBase
 
 		public static bool operator == (Czynnosc a, Czynnosc b)
 		{
+			if ((object) a == null || (object) b == null)
+				return ((object) a == (object) b);
 			try
 			{
 				return (a.Equals(b));
