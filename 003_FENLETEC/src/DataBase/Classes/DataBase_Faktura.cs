@@ -204,6 +204,8 @@ namespace FENLETEC.Classes.DataBase
 		{
 			try
 			{
+				if ((object) a == null || (object) b == null)
+					return ((object) a == (object) b);
 				return (a.Equals(b));
 			}
 			catch
