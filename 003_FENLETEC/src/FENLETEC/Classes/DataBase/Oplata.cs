@@ -305,6 +305,8 @@ namespace FENLETEC.Classes.DataBase
 		}
 		public static bool operator == (Oplata a, Oplata b)
 		{
+			if ((object)a == null || (object)b == null)
+				return (object)a == (object)b;
 			try
 			{
 				return a.Equals(b);
