@@ -84,6 +84,8 @@ namespace AKT3.Tests
 			Directory.CreateDirectory(Path.Combine(katalog, "19990217"));
 			File.WriteAllBytes(Path.Combine(katalog, "19990217", "_1.akt"), Akt("IMPORT-TEST"));
 			DataBaseEx.Query("INSERT INTO Rodzaj VALUES ('', 243, 'Sprzedaż testowa', 1), ('', 244, 'Inna testowa', 1)");
+			// a deed of another document whose name begins with this one's
+			DataBaseEx.Query("INSERT INTO Czynnosc (id_czynnosci, numer_repertorium, data, znacznik_czasu, status) VALUES (987701, 'IMPORT-TEST_2_1', '1999-02-17', NOW(), 'ARCHIWUM')");
 			string sciezka = RepertoriumConfiguration.OldEdytorPath, baza = RepertoriumConfiguration.NoOldBDImport;
 			long id = 0;
 			try
@@ -91,7 +93,7 @@ namespace AKT3.Tests
 				RepertoriumConfiguration.OldEdytorPath = katalog;
 				RepertoriumConfiguration.NoOldBDImport = "1";
 				OldRepParser.GetDocuments(dzien);
-				id = Convert.ToInt64(Baza.Jeden("SELECT id_czynnosci FROM Czynnosc WHERE numer_repertorium LIKE 'IMPORT-TEST\\_%'"));
+				id = Convert.ToInt64(Baza.Jeden("SELECT id_czynnosci FROM Czynnosc WHERE numer_repertorium LIKE 'IMPORT-TEST\\_%' AND status='OCZEKUJACY'"));
 
 				CzynnoscRepertorium c = CzynnoscRepertorium.Create(id);
 
@@ -107,12 +109,14 @@ namespace AKT3.Tests
 				Assert.Equal(1010, c.Oplaty[0].WynagrodzenieNotariusza);
 				Assert.Equal(232.3, c.Oplaty[0].PodatekVAT);
 				Assert.Equal(200, c.Oplaty[0].OplataSadowa);
+				Assert.Equal("IMPORT-TEST_2_1", Baza.Jeden("SELECT numer_repertorium FROM Czynnosc WHERE id_czynnosci=987701"));
 			}
 			finally
 			{
 				RepertoriumConfiguration.OldEdytorPath = sciezka;
 				RepertoriumConfiguration.NoOldBDImport = baza;
 				if (id != 0) Baza.Usun(id);
+				DataBaseEx.Query("DELETE FROM Czynnosc WHERE id_czynnosci=987701");
 				DataBaseEx.Query("DELETE FROM Rodzaj WHERE numer IN (243, 244)");
 			}
 		}

@@ -337,7 +337,7 @@ namespace FENLETEC.Classes
 
 						Queries qq = new Queries();
 						qq.Add("SET @a=0");
-						qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '"+escapeSql(name)+"_%'");
+						qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '"+escapeSql(name.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_"))+"\\_%' AND SUBSTRING(numer_repertorium, CHAR_LENGTH('"+escapeSql(name)+"') + 2) REGEXP '^[0-9]+$'");
 						qq.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
 						qq.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
 						qq.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");
@@ -619,7 +619,7 @@ namespace FENLETEC.Classes
 
 							Queries qq = new Queries();
 							qq.Add("SET @a=0");
-							qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '"+escapeSql(numer)+"\\_%'");
+							qq.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '"+escapeSql(numer.Replace("\\", "\\\\").Replace("%", "\\%").Replace("_", "\\_"))+"\\_%' AND SUBSTRING(numer_repertorium, CHAR_LENGTH('"+escapeSql(numer)+"') + 2) REGEXP '^[0-9]+$'");
 							qq.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
 							qq.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
 							qq.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");
@@ -851,7 +851,7 @@ namespace FENLETEC.Classes
 			BinaryReader bReader = new BinaryReader(inputFile);
 
 			oplaty.Clear(); osoby.Clear(); paragrafy.Clear(); statystyka.Clear();
-			tytul = null; akt = 0; nazwaUslugodawcy = "";
+			tytul = null; akt = 0; nazwaUslugodawcy = ""; idUslugodawcy = "0"; previousText = "";
 
 			int zn = 0;
 			int paragrafCount = 0;
