@@ -50,7 +50,7 @@ namespace FENLETEC.Classes.DataBase
             komentarz = "";
             nazwa = sciezka;
 
-            strumienPliku = new FileStream(sciezka, FileMode.Open);
+            strumienPliku = new FileStream(sciezka, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             rozmiar = (int)strumienPliku.Length;
             daneBinarne = new Byte[rozmiar];
             strumienPliku.Read(daneBinarne, 0, rozmiar);
