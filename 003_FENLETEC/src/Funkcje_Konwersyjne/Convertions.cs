@@ -283,6 +283,8 @@ namespace FENLETEC.Classes
                             result += znak;
                         }
                     }
+                    else
+                        result += znak;
                 }
                 else
                 {
