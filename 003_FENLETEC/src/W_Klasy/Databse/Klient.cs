@@ -563,6 +563,8 @@ namespace FENLETEC.Classes.DataBase
 		#region Operatory
 		public static bool operator == (Klient a, Klient b)
 		{
+			if(object.ReferenceEquals(a, null))
+				return object.ReferenceEquals(b, null);
 			try
 			{
 				return a.Equals(b);
