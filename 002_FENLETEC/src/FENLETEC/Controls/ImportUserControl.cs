@@ -733,7 +733,7 @@ namespace FENLETEC.Controls
 						Queries qs = new Queries();
 
 						qs.Add("SET @a=0");
-						qs.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + plik.Replace("'", "''") +"%'");
+						qs.Add("SELECT @a:=id_czynnosci FROM czynnosc WHERE numer_repertorium LIKE '" + plik.Replace("'", "''").Replace("%", "\\%").Replace("_", "\\_") +"\\_%' AND SUBSTRING(numer_repertorium, CHAR_LENGTH('" + plik.Replace("'", "''") + "') + 2) REGEXP '^[0-9]+$'");
 						qs.Add("DELETE FROM Czynnosc WHERE id_czynnosci=@a");
 						qs.Add("DELETE FROM Oplata WHERE id_czynnosci=@a");
 						qs.Add("DELETE FROM Powiazanie_czynnosc_wypis WHERE id_czynnosci=@a OR id_wypisu=@a");
