@@ -125,7 +125,7 @@ namespace FENLETEC.Controls.Shared
         {
             this.InitializeComponent();
             this.InicjujDymki();
-            this.klient = FENLETEC.Classes.DataBase.Klient.Create((long) id);
+            this.klient = FENLETEC.Classes.DataBase.Klient.Create(id);
             this.rodzajDS = new DataSet();
             this.AktualizujOkno();
             this.Polacz();
@@ -872,61 +872,61 @@ namespace FENLETEC.Controls.Shared
 
         private int indexOfEnyString(string serchIn, string[] anyOf, bool start)
         {
-            int num = 0;
-            int[] numArray = new int[anyOf.Length];
-            int num2 = 0;
-            foreach (string str in anyOf)
+            int i = 0;
+            int[] pozycje = new int[anyOf.Length];
+            int najblizszy = 0;
+            foreach (string szukany in anyOf)
             {
-                numArray[num] = serchIn.IndexOf(str);
-                if (numArray[num] < 0)
+                pozycje[i] = serchIn.IndexOf(szukany);
+                if (pozycje[i] < 0)
                 {
-                    numArray[num] = 0x7fffffff;
+                    pozycje[i] = int.MaxValue;
                 }
-                else if (numArray[num] == numArray[num2])
+                else if (pozycje[i] == pozycje[najblizszy])
                 {
-                    if (str.Length > anyOf[num].Length)
+                    if (szukany.Length > anyOf[i].Length)
                     {
-                        num2 = num;
+                        najblizszy = i;
                     }
                 }
-                else if (numArray[num] < numArray[num2])
+                else if (pozycje[i] < pozycje[najblizszy])
                 {
-                    num2 = num;
+                    najblizszy = i;
                 }
-                num++;
+                i++;
             }
-            int num3 = numArray[num2];
-            if (!(start || ((anyOf[num2].Length - 1) <= 0)))
+            int wynik = pozycje[najblizszy];
+            if (!(start || ((anyOf[najblizszy].Length - 1) <= 0)))
             {
-                num3 += anyOf[num2].Length - 1;
+                wynik += anyOf[najblizszy].Length - 1;
             }
-            if ((numArray[num2] < 0) || (numArray[num2] >= 0x7fffffff))
+            if ((pozycje[najblizszy] < 0) || (pozycje[najblizszy] >= int.MaxValue))
             {
                 return -1;
             }
-            return num3;
+            return wynik;
         }
 
         private string GetNumbersAfterText(string tekst, string po)
         {
-            int startIndex = 0;
-            int index = 0;
-            int num3 = 0;
-            char[] anyOf = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-            char[] chArray2 = new char[] { ' ', ',', '.' };
-            num3 = tekst.IndexOf(po, startIndex);
-            if (num3 >= 0)
+            int poczatek = 0;
+            int koniec = 0;
+            int poTekscie = 0;
+            char[] cyfry = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
+            char[] separatory = new char[] { ' ', ',', '.' };
+            poTekscie = tekst.IndexOf(po, poczatek);
+            if (poTekscie >= 0)
             {
-                num3 += po.Length;
-                startIndex = tekst.IndexOfAny(anyOf, num3);
-                index = tekst.IndexOfAny(chArray2, startIndex);
-                if ((startIndex > -1) && (index < 0))
+                poTekscie += po.Length;
+                poczatek = tekst.IndexOfAny(cyfry, poTekscie);
+                koniec = tekst.IndexOfAny(separatory, poczatek);
+                if ((poczatek > -1) && (koniec < 0))
                 {
-                    index = tekst.Length;
+                    koniec = tekst.Length;
                 }
-                if (startIndex < index)
+                if (poczatek < koniec)
                 {
-                    return tekst.Substring(startIndex, index - startIndex);
+                    return tekst.Substring(poczatek, koniec - poczatek);
                 }
             }
             return "";
@@ -934,29 +934,29 @@ namespace FENLETEC.Controls.Shared
 
         private string GetWordsAfterText(string tekst, string po)
         {
-            int startIndex = 0;
-            int index = 0;
-            int num3 = 0;
+            int poczatek = 0;
+            int koniec = 0;
+            int poTekscie = 0;
             tekst = tekst.ToUpper();
-            string str = "aąbcćdeęfghijklłmnńoópqrsśtuvwxyzżź";
-            string str2 = str.ToUpper();
-            string str3 = "0123456789";
-            string str4 = str + str2;
-            char[] chArray = (str4 + str3).ToCharArray();
-            char[] chArray4 = new char[] { ' ', ',', '.', '/' };
-            num3 = tekst.IndexOf(po, startIndex);
-            if (num3 >= 0)
+            string litery = "aąbcćdeęfghijklłmnńoópqrsśtuvwxyzżź";
+            string wielkieLitery = litery.ToUpper();
+            string cyfry = "0123456789";
+            string wszystkieLitery = litery + wielkieLitery;
+            char[] znakiSlowa = (wszystkieLitery + cyfry).ToCharArray();
+            char[] separatory = new char[] { ' ', ',', '.', '/' };
+            poTekscie = tekst.IndexOf(po, poczatek);
+            if (poTekscie >= 0)
             {
-                num3 += po.Length;
-                startIndex = tekst.IndexOfAny(chArray, num3);
-                index = tekst.IndexOfAny(chArray4, startIndex);
-                if ((startIndex > -1) && (index < 0))
+                poTekscie += po.Length;
+                poczatek = tekst.IndexOfAny(znakiSlowa, poTekscie);
+                koniec = tekst.IndexOfAny(separatory, poczatek);
+                if ((poczatek > -1) && (koniec < 0))
                 {
-                    index = tekst.Length;
+                    koniec = tekst.Length;
                 }
-                if (startIndex < index)
+                if (poczatek < koniec)
                 {
-                    return tekst.Substring(startIndex, index - startIndex);
+                    return tekst.Substring(poczatek, koniec - poczatek);
                 }
             }
             return "";
@@ -966,7 +966,7 @@ namespace FENLETEC.Controls.Shared
         {
             if (this.klienciListView.SelectedIndices.Count == 1)
             {
-                this.klient = FENLETEC.Classes.DataBase.Klient.Create((long) Convert.ToInt64(this.daneKlientow.Rows[this.klienciListView.SelectedIndices[0]]["id_klienta"].ToString()));
+                this.klient = FENLETEC.Classes.DataBase.Klient.Create(Convert.ToInt64(this.daneKlientow.Rows[this.klienciListView.SelectedIndices[0]]["id_klienta"].ToString()));
             }
             this.AktualizujOkno();
         }
@@ -980,49 +980,49 @@ namespace FENLETEC.Controls.Shared
                 MySQLDataReader reader = command.ExecuteReaderEx();
                 if (reader.Read())
                 {
-                    string str = "";
-                    string str2 = "";
-                    str2 = reader["opis"].ToString();
-                    if (str2.Length > 0)
+                    string dane = "";
+                    string pole = "";
+                    pole = reader["opis"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + "\n\n";
+                        dane = dane + pole + "\n\n";
                     }
-                    str2 = reader["ulica"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["ulica"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + " ";
+                        dane = dane + pole + " ";
                     }
-                    str2 = reader["numer_domu"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["numer_domu"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + " ";
+                        dane = dane + pole + " ";
                     }
-                    str2 = reader["numer_lokalu"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["numer_lokalu"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + "\n";
+                        dane = dane + pole + "\n";
                     }
-                    str2 = reader["kod_pocztowy"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["kod_pocztowy"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + " ";
+                        dane = dane + pole + " ";
                     }
-                    str2 = reader["miejscowosc"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["miejscowosc"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + str2 + "\n";
+                        dane = dane + pole + "\n";
                     }
-                    str2 = reader["nip"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["nip"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + "NIP: " + str2 + "\n";
+                        dane = dane + "NIP: " + pole + "\n";
                     }
-                    str2 = reader["pesel"].ToString();
-                    if (str2.Length > 0)
+                    pole = reader["pesel"].ToString();
+                    if (pole.Length > 0)
                     {
-                        str = str + "PESEL: " + str2;
+                        dane = dane + "PESEL: " + pole;
                     }
-                    this.daneKlientaRTB.Text = str;
+                    this.daneKlientaRTB.Text = dane;
                 }
                 reader.Close();
             }
@@ -1212,22 +1212,22 @@ namespace FENLETEC.Controls.Shared
                 this.imieTB.Text = this.klient.Imie;
                 this.nazwiskoT.Text = this.klient.Nazwisko;
                 this.nazwaT.Text = this.klient.Nazwa;
-                int num = -1;
+                int typ = -1;
                 if (this.klient.Typ.Length >= 2)
                 {
-                    num = Convert.ToInt32(this.klient.Typ.Substring(0, 2));
+                    typ = Convert.ToInt32(this.klient.Typ.Substring(0, 2));
                 }
-                if (num == -1)
+                if (typ == -1)
                 {
                     this.typCombo.Text = "";
                 }
-                else if (num == 0)
+                else if (typ == 0)
                 {
                     this.typCombo.SelectedIndex = 0x16;
                 }
                 else
                 {
-                    this.typCombo.SelectedIndex = num - 1;
+                    this.typCombo.SelectedIndex = typ - 1;
                 }
                 string tekst = "XX";
                 if (this.klient.RodzajDokumentu.Length >= 2)
@@ -1472,18 +1472,18 @@ namespace FENLETEC.Controls.Shared
 
         private void DoPolCM_Popup(object sender, EventArgs e)
         {
-            bool flag;
+            bool zaznaczono;
             if (this.opisTB.SelectedText.Length == 0)
             {
-                flag = false;
+                zaznaczono = false;
             }
             else
             {
-                flag = true;
+                zaznaczono = true;
             }
             for (int i = 0; i < this.DoPolCM.MenuItems.Count; i++)
             {
-                this.DoPolCM.MenuItems[i].Enabled = flag;
+                this.DoPolCM.MenuItems[i].Enabled = zaznaczono;
             }
         }
 
