@@ -471,8 +471,7 @@ namespace FENLETEC.Classes
 				if(this.locked == false)
 				{
 					DataBase.DataBaseEx.Query(
-						"LOCK TABLES Ostatnie_id WRITE",
-						"LOCK TABLES Ostatnie_id READ");
+						"LOCK TABLES Ostatnie_id WRITE");
 				
 					// ustawienie flagi na zablokowaną
 					this.locked = true;

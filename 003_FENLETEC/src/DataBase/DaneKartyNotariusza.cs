@@ -207,8 +207,7 @@ namespace FENLETEC.Classes.DataBase
             {
                 if (!locked)
                 {
-                    DataBaseEx.Query("LOCK TABLES dane_karty_notariusza WRITE",
-                                     "LOCK TABLES dane_karty_notariusza READ");
+                    DataBaseEx.Query("LOCK TABLES dane_karty_notariusza WRITE");
                     locked = true;
                 }
             }
