@@ -1,4 +1,5 @@
 using System;
+using ListaFaktur = FENLETEC.Classes.BasicData.ListaFaktur;
 using FENLETEC.Classes.DataBase;
 using Xunit;
 
@@ -27,6 +28,30 @@ namespace AKT3.Tests
 			finally
 			{
 				DataBaseEx.Query("DELETE FROM Faktura WHERE forma_zaplaty='przelew testowy'");
+			}
+		}
+
+		[Fact]
+		public void InvoicesOfDeedAreSavedAndLoadedByDeed()
+		{
+			FENLETEC.Classes.BasicData.Faktura f = new FENLETEC.Classes.BasicData.Faktura();
+			f.Dane.FormaZaplaty = "lista testowa";
+			ListaFaktur lista = new ListaFaktur();
+			lista.Add(f);
+			OstatnieId last = new OstatnieId();
+			try
+			{
+				DataBaseEx.Query(lista.Save(last, 987795));
+				last.Save();
+				ListaFaktur z = ListaFaktur.Create(987795);
+				Assert.Equal("lista testowa", z[0].Dane.FormaZaplaty);
+
+				DataBaseEx.Query(z.Save(last, 987795));
+				Assert.Single(ListaFaktur.Create(987795));
+			}
+			finally
+			{
+				DataBaseEx.Query("DELETE FROM Faktura WHERE forma_zaplaty='lista testowa'", "DELETE FROM Powiazanie_czynnosc_faktura WHERE id_czynnosci=987795");
 			}
 		}
 	}

@@ -67,9 +67,11 @@ namespace FENLETEC.Classes.BasicData
         public FENLETEC.DataBase.Queries Save(DataBase.OstatnieId last, long idCzynnosci)
         {
             FENLETEC.DataBase.Queries query = new FENLETEC.DataBase.Queries();
+            query.Add("DELETE FROM Powiazanie_czynnosc_faktura WHERE id_czynnosci='" + idCzynnosci.ToString() + "'");
             foreach (Faktura faktura in this.InnerList)
             {
                 query.AddRange(faktura.Save(last));
+                query.Add("INSERT INTO Powiazanie_czynnosc_faktura VALUES ('','" + idCzynnosci.ToString() + "'," + (faktura.Dane.IdFaktury == 0 ? "LAST_INSERT_ID()" : "'" + faktura.Dane.IdFaktury.ToString() + "'") + ")");
             }
             return query;
         }

@@ -15,6 +15,14 @@ namespace FENLETEC.Classes.DataBase
 		private DateTime        znacznikCzasu;
 		private string          formaZaplaty;
 
+		public long IdFaktury
+		{
+			get
+			{
+				return this.id;
+			}
+		}
+
 		public string NumerFaktury 
 		{
 			get
