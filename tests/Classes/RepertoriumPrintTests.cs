@@ -90,6 +90,9 @@ namespace AKT3.Tests
 			using (Graphics g = Graphics.FromImage(bmp))
 			{
 				int linia = (int)Convertions.RealFontSize(g, GraphicObjects.Font, "W").Height;
+				FENLETEC.Classes.Themes.ThemeBase motyw = FENLETEC.Classes.Themes.Theme.ChangeTheme(FENLETEC.Classes.Themes.Theme.ThemeType.Gray);
+				Assert.Same(motyw, GraphicObjects.Theme);
+				Assert.Equal(motyw.Dark, GraphicObjects.DarkPen.Color);
 				g.Clear(Color.White);
 				PrintData odd = grupa.Print(g, 0, 0, 1300, 300, true, true);
 				Assert.True(odd.IsWhole);

@@ -66,6 +66,8 @@ namespace FENLETEC.Classes
 
         private static void ThemeChanged(object sender, EventArgs e)
         {
+            if (sender is FENLETEC.Classes.Themes.ThemeBase)
+                theme = (FENLETEC.Classes.Themes.ThemeBase)sender;
             if (theme != null)
             {
                 darkPen = new Pen(new SolidBrush(theme.Dark));

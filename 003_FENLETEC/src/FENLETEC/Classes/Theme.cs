@@ -58,7 +58,7 @@ namespace FENLETEC.Classes.Themes
 			}
 
 			if(ThemeChanged != null)
-				ThemeChanged(null, EventArgs.Empty);
+				ThemeChanged(current, EventArgs.Empty);
 
 			return current;
 		}
