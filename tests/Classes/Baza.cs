@@ -1,4 +1,5 @@
 using System;
+using FENLETEC.Classes;
 using FENLETEC.Classes.BasicData;
 using FENLETEC.Classes.DataBase;
 using FENLETEC.DataBase;
@@ -7,7 +8,7 @@ using MySQLDriverCS;
 namespace AKT3.Tests
 {
 	/// <summary>
-	/// Wspólne kroki testów na bazie: jedna wartość zapytania, zapis czynności z licznikami, usunięcie czynności.
+	/// Wspólne kroki testów na bazie: jedna wartość zapytania, zapis czynności z licznikami, inne hasło konta, usunięcie czynności.
 	/// </summary>
 	internal static class Baza
 	{
@@ -22,6 +23,21 @@ namespace AKT3.Tests
 			OstatnieId last = new OstatnieId();
 			DataBaseEx.Query(czynnosc.Save(last));
 			last.Save();
+		}
+
+		/// <summary>Wykonuje akcję z innym hasłem konta bazy w ustawieniach (IpAddress.Haslo), potem przywraca hasło.</summary>
+		public static void ZInnymHaslem(Action akcja)
+		{
+			string haslo = IpAddress.Haslo;
+			IpAddress.Haslo = "inne-haslo";
+			try
+			{
+				akcja();
+			}
+			finally
+			{
+				IpAddress.Haslo = haslo;
+			}
 		}
 
 		public static void Usun(long id)

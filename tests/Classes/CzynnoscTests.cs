@@ -93,6 +93,7 @@ namespace AKT3.Tests
 
 				Assert.Equal(plik, z.Nazwa);
 				Assert.Equal(File.ReadAllBytes(plik), File.ReadAllBytes(kopia));
+				Baza.ZInnymHaslem(() => Assert.ThrowsAny<Exception>(() => z.ZapiszDoBazy(987790)));
 				z.UsunZBazy();
 				Assert.Null(Baza.Jeden("SELECT id_zalacznika FROM zalacznik WHERE id_czynnosci=987790"));
 			}

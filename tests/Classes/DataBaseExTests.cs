@@ -54,7 +54,7 @@ namespace AKT3.Tests
 		}
 
 		[Fact]
-		public void ServerIsTheOneIpAddressNames()
+		public void ServerAndAccountAreTheOnesIpAddressNames()
 		{
 			string ip = IpAddress.Ip;
 			Assert.Equal("127.0.0.1", ip);
@@ -67,6 +67,11 @@ namespace AKT3.Tests
 			{
 				IpAddress.Ip = ip;
 			}
+			Baza.ZInnymHaslem(() =>
+			{
+				Assert.ThrowsAny<Exception>(() => DataBaseEx.Query("SELECT 1"));
+				Assert.ThrowsAny<Exception>(() => DataBaseEx.QueryDs("SELECT 1"));
+			});
 		}
 	}
 }

@@ -93,6 +93,7 @@ namespace AKT3.Tests
 			UstawieniaIni profil = new UstawieniaIni(ini);
 			profil.Nazwa = "Profil testowy Łódź";
 			profil.Tworca = "Żaneta";
+			Baza.ZInnymHaslem(() => Assert.ThrowsAny<Exception>(() => profil.ZapiszDoBazy()));
 			profil.ZapiszDoBazy();
 
 			string id = null;

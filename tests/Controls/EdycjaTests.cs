@@ -122,6 +122,9 @@ namespace AKT3.Tests
 					Kontrolki.Znajdz<Button>(okno, "BtKlientUpdateDB").PerformClick();
 				}
 				Assert.Equal("Kontrolna", Baza.Jeden("SELECT ulica FROM Klient WHERE id_klienta=8801"));
+				Baza.ZInnymHaslem(() => Assert.ThrowsAny<Exception>(() => new KlientForm26()));
+				Assert.Equal(new[] { "Błąd" }, komunikaty.Tytuly);
+				komunikaty.Tytuly.Clear();
 			}
 			finally
 			{

@@ -93,8 +93,10 @@ namespace AKT3.Tests
 		[Fact]
 		public void KonfiguracjaIP()
 		{
+			EdytorConfiguration.Edytor.Haslo = "inne-haslo";
 			using (WordAKT3 w = new WordAKT3("Akt\r", false))
 			{
+				Assert.Equal("inne-haslo", IpAddress.Haslo);
 				WordAKT3.Odpowiedz<IPForm>(f =>
 				{
 					Assert.Equal("127.0.0.1", f.IP);
@@ -106,6 +108,7 @@ namespace AKT3.Tests
 				Assert.Contains("<IP>localhost</IP>", File.ReadAllText(Path.Combine(EdytorConfiguration.SavePath, "edytor.ini")));
 			}
 			IpAddress.Ip = EdytorConfiguration.Edytor.Ip = "127.0.0.1";
+			IpAddress.Haslo = EdytorConfiguration.Edytor.Haslo = "";
 			EdytorConfiguration.WriteConfiguration(true);
 		}
 

@@ -18,6 +18,8 @@ namespace FENLETEC.Edytor
             mWordApp = (Word.Application)applicationObject;
             EdytorTools.mWordApp = mWordApp;
             IpAddress.Ip = EdytorConfiguration.Edytor.Ip;
+            IpAddress.Uzytkownik = EdytorConfiguration.Edytor.Uzytkownik;
+            IpAddress.Haslo = EdytorConfiguration.Edytor.Haslo;
 
             #region pasek AKT3
             try

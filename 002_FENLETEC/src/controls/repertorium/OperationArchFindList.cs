@@ -95,12 +95,12 @@ namespace FENLETEC.Controls.Repertorium {
       int q = 0;
 
       string query = "SELECT COUNT(*) FROM czynnosc"; 
-      DataSet ds = DataBase.DataBase.QueryDs(query, RepertoriumConfiguration.IP, "fenletec", "db_user", "db_password");
+      DataSet ds = DataBase.DataBase.QueryDs(query, RepertoriumConfiguration.IP, "fenletec", FENLETEC.Classes.IpAddress.Uzytkownik, FENLETEC.Classes.IpAddress.Haslo);
 
       Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
 
       query = "SELECT * FROM czynnosc LIMIT 0,100"; 
-      ds = DataBase.DataBase.QueryDs(query, RepertoriumConfiguration.IP, "fenletec", "db_user", "db_password");
+      ds = DataBase.DataBase.QueryDs(query, RepertoriumConfiguration.IP, "fenletec", FENLETEC.Classes.IpAddress.Uzytkownik, FENLETEC.Classes.IpAddress.Haslo);
       list.Scrollable=true;
       list.BeginUpdate();
       list.View = View.Details;

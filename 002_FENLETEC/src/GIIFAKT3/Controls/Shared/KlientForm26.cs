@@ -1096,7 +1096,7 @@ namespace FENLETEC.Controls.Shared
                 Cursor.Current = Cursors.WaitCursor;
                 try
                 {
-                    string connectionString = new MySQLConnectionString(FENLETEC.Classes.IpAddress.Ip, "fenletec", "fenletec", "DB_PASSWORD_PLACEHOLDER").AsString;
+                    string connectionString = new MySQLConnectionString(FENLETEC.Classes.IpAddress.Ip, "fenletec", FENLETEC.Classes.IpAddress.Uzytkownik, FENLETEC.Classes.IpAddress.Haslo).AsString;
                     this.polaczenie = new MySQLConnection(connectionString);
                     this.polaczenie.Open();
                     this.polaczony = true;

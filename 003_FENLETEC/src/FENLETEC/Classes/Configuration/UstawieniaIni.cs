@@ -65,7 +65,7 @@ namespace FENLETEC.Classes.Configuration
 		public void ZapiszDoBazy()
 		{
 			MySqlConnection msc = new MySqlConnection();
-			msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=root;pwd=;database=fenletec";
+			msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=" + IpAddress.Uzytkownik + ";pwd=" + IpAddress.Haslo + ";database=fenletec";
 			MySqlCommand polecenie = new MySqlCommand();
 			polecenie.CommandText = "INSERT INTO ustawienia (nazwa, tworca, czas_stworzenia, dane) VALUES(?Nazwa, ?Tworca, NOW(), ?Dane)";
 			polecenie.Parameters.AddWithValue("?Nazwa", nazwa);

@@ -27,7 +27,7 @@ namespace FENLETEC.Classes.DataBase
 		public static MySQLDataReader[] Query(params string[] sql)
 		{
 			MySQLDataReader[] readers = new MySQLDataReader[sql.Length];
-			using (MySqlConnection conn = new MySqlConnection(MySQLConnection.Build(IpAddress.Ip, "fenletec", "root", "")))
+			using (MySqlConnection conn = new MySqlConnection(MySQLConnection.Build(IpAddress.Ip, "fenletec", IpAddress.Uzytkownik, IpAddress.Haslo)))
 			{
 				conn.Open();
 				for (int i = 0; i < sql.Length; i++)
@@ -42,7 +42,7 @@ namespace FENLETEC.Classes.DataBase
 
 		public static DataSet QueryDs(string sql)
 		{
-			return FENLETEC.DataBase.DataBase.QueryDs(sql, IpAddress.Ip, "fenletec", "root", "");
+			return FENLETEC.DataBase.DataBase.QueryDs(sql, IpAddress.Ip, "fenletec", IpAddress.Uzytkownik, IpAddress.Haslo);
 		}
 
 		#endregion

@@ -74,7 +74,7 @@ namespace FENLETEC.Classes.DataBase
 
             MySqlConnection msc = new MySqlConnection();
             MySqlCommand cmd = new MySqlCommand();
-            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=root;pwd=;database=fenletec";
+            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=" + IpAddress.Uzytkownik + ";pwd=" + IpAddress.Haslo + ";database=fenletec";
             query = "SELECT dane_binarne FROM zalacznik WHERE id_zalacznika='" + id.ToString() + "'";
             //Pobieranie danych
             try
@@ -168,7 +168,7 @@ namespace FENLETEC.Classes.DataBase
             // Aktualizuje dane binarne
             MySqlConnection msc = new MySqlConnection();
             MySqlCommand cmd = new MySqlCommand();
-            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=root;pwd=;database=fenletec;charset=latin2;";
+            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=" + IpAddress.Uzytkownik + ";pwd=" + IpAddress.Haslo + ";database=fenletec;charset=latin2;";
             try
             {
                 msc.Open();
@@ -189,7 +189,7 @@ namespace FENLETEC.Classes.DataBase
         private static void WykonajPolecenie(MySqlCommand polecenie)
         {
             MySqlConnection msc = new MySqlConnection();
-            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=root;pwd=;database=fenletec;charset=latin2;";
+            msc.ConnectionString = "server=" + IpAddress.Ip + ";uid=" + IpAddress.Uzytkownik + ";pwd=" + IpAddress.Haslo + ";database=fenletec;charset=latin2;";
             try
             {
                 msc.Open();

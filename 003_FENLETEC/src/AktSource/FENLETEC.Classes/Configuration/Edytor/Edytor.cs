@@ -22,6 +22,30 @@ namespace FENLETEC.Classes.Configuration.Edytor
 		}
 
 
+		private string uzytkownik = "root";
+		/// <summary>
+		/// Użytkownik serwera bazy danych
+		/// </summary>
+		[Attributes.Configuration("UZYTKOWNIK", Attributes.ConfigurationAttribute.ConfigurationType.Element, Attributes.ConfigurationAttribute.ElementType.Character)]
+		public string Uzytkownik
+		{
+			get{ return uzytkownik; }
+			set{ uzytkownik = value; }
+		}
+
+
+		private string haslo = "";
+		/// <summary>
+		/// Hasło użytkownika serwera bazy danych
+		/// </summary>
+		[Attributes.Configuration("HASLO", Attributes.ConfigurationAttribute.ConfigurationType.Element, Attributes.ConfigurationAttribute.ElementType.Character)]
+		public string Haslo
+		{
+			get{ return haslo; }
+			set{ haslo = value; }
+		}
+
+
 		private int paraligin = 1;
 		/// <summary>
 		/// Wyrównanie tekstu w akapicie
